@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MovieFail : MonoBehaviour {
+	/**动画播放完毕显示按钮**/
+	public void onMovieEnd(){
+		// State 3 makes Main show the win panel.
+		GameConfig.gameStatu = 3;
+	}
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Declares no members, so it carries no behaviour.
+/// </summary>
+class ShaderInterpreter {
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class WindowMainSelect : MonoBehaviour {
+	private GameObject ShouYe;
+	private GameObject showMain;
+	void Start () {
+		ShouYe = this.transform.Find ("ShouYe").gameObject;
+		showMain = this.transform.Find ("showMain").gameObject;
+		this.transform.position = new Vector3 (Camera.main.transform.position.x, 600, 0);
+	}
+	
+
+	void Update () {
+		// GetKey is true every frame the key is held, so showExt is called repeatedly while Escape
+		// is down.
+		if (Input.GetKey(KeyCode.Escape))
+		{
+			MainPopUpSys.instance.showExt();
+		}
+	}
+
+	public void showBtn()
+	{
+		showMain.SetActive (true);
+	}
+}
