@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
 /// <summary>
 /// Reveals a level's child stars one after another, each started only when the previous one's clip
 /// ends.

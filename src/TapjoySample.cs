@@ -98,3 +98,68 @@ public enum TapjoyViewType
 	FULL_SCREEN_AD = 1,
 	VIDEO_AD = 2,
 }
+
+/// <summary>
+/// Full-screen ads between screens (WindowManager.checkGG). Outside a device there is no Tapjoy SDK
+/// to fetch one, so, as in the editor, an ad is ready (isFullScreenAdReadyIndex 2) a moment after it
+/// is requested, and a shown ad closes a moment later, which lets WindowManager open the screen it
+/// held back (onGGPopUP); then the next ad is requested.
+/// </summary>
+public class TapjoySample : MonoBehaviour
+{
+	public static TapjoySample instance;
+	/// <summary>
+	/// 0 no ad, 1 loading, 2 ready (the scheme of IOSProvider).
+	/// </summary>
+	public int isFullScreenAdReadyIndex;
+	/// <summary>
+	/// True while a full-screen ad is up.
+	/// </summary>
+	public bool isShowingAd;
+	public float adLoadTime = 1;
+	public float adShowTime = 1;
+	private float adTime;
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	void Start()
+	{
+		onGetFullScreenAD();
+	}
+
+	void Update()
+	{
+		if (isFullScreenAdReadyIndex == 1 && Time.time - adTime >= adLoadTime)
+		{
+			isFullScreenAdReadyIndex = 2;
+		}
+		if (isShowingAd && Time.time - adTime >= adShowTime)
+		{
+			isShowingAd = false;
+			onGetFullScreenAD();
+			WindowManager.WinManager.onGGPopUP();
+		}
+	}
+
+	/// <summary>
+	/// Requests the next full-screen ad.
+	/// </summary>
+	public void onGetFullScreenAD()
+	{
+		isFullScreenAdReadyIndex = 1;
+		adTime = Time.time;
+	}
+
+	/// <summary>
+	/// Shows the ready ad; it is used up, and its close is reported to WindowManager.
+	/// </summary>
+	public void onShowFullScreenAD()
+	{
+		isFullScreenAdReadyIndex = 0;
+		isShowingAd = true;
+		adTime = Time.time;
+	}
+}
