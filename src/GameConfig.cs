@@ -83,7 +83,10 @@ public class GameConfig
 
 	public static float gamespeed=1;
 
-	public static bool isStopTime=false;
+	/// <summary>
+	/// Time stands still while StopTimeBuff holds gamespeed at 0.
+	/// </summary>
+	public static bool isStopTime{get{return gamespeed==0;}}
 
 	public static bool isWaitBuffer=false;
 

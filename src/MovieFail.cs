@@ -6,4 +6,10 @@ public class MovieFail : MonoBehaviour {
 		// State 3 makes Main show the win panel.
 		GameConfig.gameStatu = 3;
 	}
+	/// <summary>
+	/// End event of the win movie (pre/animationWin): state 4 makes WindowENd show the win panel.
+	/// </summary>
+	public void onWinEnd(){
+		GameConfig.gameStatu = 4;
+	}
 }

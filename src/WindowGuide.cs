@@ -31,7 +31,8 @@ public class WindowGuide : WindowBase {
 	}
 
 	/// <summary>
-	/// Levels 1 to 4 each show their guide and return true; any other level shows nothing.
+	/// Levels 1 to 4 each show their guide and return true; any other level starts the Ready
+	/// countdown at once and returns false.
 	/// </summary>
 	public bool checkGuide()
 	{
@@ -61,6 +62,7 @@ public class WindowGuide : WindowBase {
 			gg = true;
 			break;
 		default:
+			WindowCount.instance.showCount(true);
 			break;
 		}
 		return gg;
