@@ -19,6 +19,40 @@ public static class Play {
 		Scene.build();
 	}
 
+	/// <summary>Starts the game and waits for the main screen's buttons, after the transition and the title intro.</summary>
+	public static void toMain() {
+		start();
+		Assert.True(until(() => GameObject.Find("btn1Start") != null && !GameConfig.isProgress, 15));
+	}
+
+	/// <summary>
+	/// From the main screen, as a player: Start (the intro movie plays on the first run), the level map,
+	/// then the level's button; waits until the game panel is up and the transition is over.
+	/// </summary>
+	public static void enterLevel(int level) {
+		Assert.True(Host.click("btn1Start"));
+		Assert.True(until(() => GameObject.Find("btn" + level) != null && !GameConfig.isProgress, 15));
+		Assert.True(Host.click("btn" + level));
+		Assert.True(until(() => GameObject.Find("player(Clone)") != null && !GameConfig.isProgress, 10));
+	}
+
+	/// <summary>
+	/// Plays on from entering a level: closes the guide pages and the shop when they show, and waits for
+	/// the Ready countdown to end in play (gameStatu 1).
+	/// </summary>
+	public static void toPlay() {
+		Assert.True(until(() => {
+			if (GameConfig.gameStatu == 1) return true;
+			if (!Host.click("btnGo")) Host.click("btnMainGame");
+			return GameConfig.gameStatu == 1;
+		}, 20));
+	}
+
+	/// <summary>The live egg.</summary>
+	public static EggController egg() {
+		return GameObject.Find("player(Clone)").GetComponent("EggController") as EggController;
+	}
+
 	/// <summary>Runs frames until the condition holds, at most the given seconds; true when it held.</summary>
 	public static bool until(Func<bool> done, float seconds) {
 		for (int i = 0; i < seconds * 60; i++) {

@@ -19,4 +19,12 @@ public class StartTests {
 		Assert.Equal(1400f, GameConfig.tanSpeed);
 		Assert.Null(GameObject.Find("company"));
 	}
+
+	[Fact]
+	public void reachesPlayInLevelOne() {
+		Play.toMain();
+		Play.enterLevel(1);
+		Play.toPlay();
+		Assert.Equal(1, ScenceData.instance.currentLevelIndex);
+	}
 }
