@@ -1,12 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// Animator controllers loaded from Resources, cached by path.
+/// Animator controllers loaded from Resources.
 /// </summary>
 public class AnimationData {
 	private static AnimationData _instance;
-	private Dictionary<string,RuntimeAnimatorController> controllers=new Dictionary<string, RuntimeAnimatorController>();
 	private AnimationData(){}
 
 	public static AnimationData instance{
@@ -22,14 +20,6 @@ public class AnimationData {
 	/// path may also hold a texture), or null.
 	/// </summary>
 	public RuntimeAnimatorController getTexture(string path){
-		RuntimeAnimatorController con;
-		if(controllers.TryGetValue(path,out con) && con!=null){
-			return con;
-		}
-		con=Resources.Load(path,typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
-		if(con!=null){
-			controllers[path]=con;
-		}
-		return con;
+		return Resources.Load(path,typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Prefabs of floors, hazards and their overlays, found by name under Resources pre/floor/. A
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 public class FloorData {
 	public const string FLOOR_PATH="pre/floor/";
 	private static FloorData _instance;
-	private Dictionary<string,GameObject> floors=new Dictionary<string, GameObject>();
 	private FloorData(){}
 
 	public static FloorData instance{
@@ -24,14 +22,6 @@ public class FloorData {
 	/// The prefab (callers instantiate it), or null when no such prefab exists.
 	/// </summary>
 	public GameObject getObjByname(string name){
-		GameObject pre;
-		if(floors.TryGetValue(name,out pre) && pre!=null){
-			return pre;
-		}
-		pre=Resources.Load(FLOOR_PATH+name) as GameObject;
-		if(pre!=null){
-			floors[name]=pre;
-		}
-		return pre;
+		return Resources.Load(FLOOR_PATH+name) as GameObject;
 	}
 }

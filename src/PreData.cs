@@ -1,12 +1,10 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
-/// Prefabs loaded from Resources by full path, cached.
+/// Prefabs loaded from Resources by full path.
 /// </summary>
 public class PreData {
 	private static PreData _instance;
-	private Dictionary<string,GameObject> pres=new Dictionary<string, GameObject>();
 	private PreData(){}
 
 	public static PreData instance{
@@ -21,14 +19,6 @@ public class PreData {
 	/// The prefab at path (callers instantiate it), or null.
 	/// </summary>
 	public GameObject getPreByName(string path){
-		GameObject pre;
-		if(pres.TryGetValue(path,out pre) && pre!=null){
-			return pre;
-		}
-		pre=Resources.Load(path) as GameObject;
-		if(pre!=null){
-			pres[path]=pre;
-		}
-		return pre;
+		return Resources.Load(path) as GameObject;
 	}
 }
