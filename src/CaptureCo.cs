@@ -4,7 +4,7 @@ using UnityEngine;
 /// Container of one 400-unit band of a level (one LevelDataClip). Standable captures go under its
 /// child "floor", where EggController looks for floors to land on; arrows, coins, capsules, monsters
 /// and frogs of their own go under "other", so the egg never lands on them. An item's itemSub object
-/// is attached to its platform and moves with it.
+/// goes with its platform (addItem).
 /// </summary>
 public class CaptureCo : MonoBehaviour {
 	/// <summary>
@@ -56,9 +56,12 @@ public class CaptureCo : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The carried object sits at its prefab's local offset on the platform. Coins, capsules and frogs
-	/// are initialised with the platform's own data, so they travel its path (their classes shift the
-	/// range 50 to the platform's middle); a monster keeps the offset, as its initParams does nothing.
+	/// A monster rides on the platform at its prefab's local offset (its initParams does nothing), and
+	/// a frog sits on it, placed from the platform's data (MovieFrog measures from the platform). Coins
+	/// and capsules travel the platform's path on their own from its middle, as their classes shift
+	/// its range 50 to the right: they get its data with x + 50 and go under "other", where
+	/// StuffContainer.checkUpdateShow shows them once they come into view (a coin out of view is not
+	/// collected).
 	/// </summary>
 	private void addItem(GameObject platform, ItemData idata){
 		GameObject pre = FloorData.instance.getObjByname(idata.itemSub);
@@ -70,6 +73,11 @@ public class CaptureCo : MonoBehaviour {
 		item.transform.parent = platform.transform;
 		item.transform.localPosition = pre.transform.localPosition;
 		BaseCapture bcs = item.GetComponent("BaseCapture") as BaseCapture;
+		if(bcs is GoldCapture || bcs is ItemCapture || bcs is ToolCapture){
+			idata = idata.clone();
+			idata.x += 50;
+			item.transform.parent = getGroup("other");
+		}
 		if(bcs != null){
 			bcs.initParams(idata);
 		}
