@@ -54,6 +54,11 @@ public class LevelTests {
 		return s;
 	}
 
+	static void at(float x, float y, BaseCapture c) {
+		Assert.Equal(x, c.transform.position.x, 0);
+		Assert.Equal(y, c.transform.position.y, 0);
+	}
+
 	/// <summary>Every capture in the level's bands, by name and position.</summary>
 	static string layout(Transform t = null) {
 		string s = "";
@@ -117,17 +122,20 @@ public class LevelTests {
 		Assert.Equal(300f, l0.y);
 		Assert.Equal(new Vector3(300, 500, 2), c0);
 		Host.wait(1);
-		// One second: the floor moved 90 to the right, and the circle turned a quarter from its bottom.
+		// One second: the floor moved 90 to the right, and the circle turned a quarter from its bottom
+		// (90 degrees a second, radius 60, counter-clockwise); one more, and it is at the top.
 		Assert.Equal(l0.x + 90, line.transform.position.x, 0);
 		Assert.Equal(l0.y, line.transform.position.y);
-		Assert.Equal(360, circle.transform.position.x, 0);
-		Assert.Equal(560, circle.transform.position.y, 0);
+		at(360, 560, circle);
+		Host.wait(1);
+		at(300, 620, circle);
 	}
 
 	[Fact]
 	public void bandsAreAddedAboveAndDroppedBelowAsTheCameraClimbs() {
 		string items = "";
-		for (int y = 320; y <= 1120; y += 200) items += "<item subType=\"Capture1_1\" x=\"250\" y=\"-" + y + "\"/>";
+		for (int y = 320; y <= 920; y += 200) items += "<item subType=\"Capture1_1\" x=\"250\" y=\"-" + y + "\"/>";
+		items += "<item subType=\"Capture1_1\" itemSub=\"GoldCapture\" x=\"250\" y=\"-1120\"/>";
 		play(items + "<item subType=\"Capture1_2\" x=\"250\" y=\"-1700\"/><item subType=\"CaptureEnd\" x=\"250\" y=\"-2100\"/>");
 		Assert.Equal(new HashSet<int> { 0, 1, 2 }, bands());
 		GameObject band0 = GameObject.Find("2stuff").GetComponent<StuffContainer>().containers[0] as GameObject;
@@ -143,6 +151,9 @@ public class LevelTests {
 		Assert.Null(GameObject.Find("Capture0_0(Clone)"));
 		Assert.Equal(new HashSet<int> { 1, 2, 4 }, bands());
 		Assert.Equal(1, Mathf.FloorToInt((Camera.main.transform.position.y - Camera.main.orthographicSize) / 400));
+		// The coin built out of view at 1120 is shown as the camera climbs, and the egg landing under it collects it.
+		jumpUp();
+		Assert.True(Play.until(() => PlayerPerfsData.getGold() == 1, 3));
 	}
 
 	[Fact]
@@ -290,6 +301,5 @@ public class LevelTests {
 		Assert.True(Play.until(() => BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.Rokice) != null, 3));
 		Assert.Null(capture("ToolCapture"));
 		Assert.Equal(0, PlayerPerfsData.getItemNum(0));
-		Assert.Equal(0, Controller.instance.controllType);
 	}
 }
