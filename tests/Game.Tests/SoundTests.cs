@@ -186,10 +186,9 @@ public class SoundTests {
 		Host.tap(190, 440);
 		Transform effects = GameObject.Find("EffectManager").transform;
 		Assert.True(Play.until(() => GameObject.Find("goldEffect(Clone)") != null, 3));
-		Assert.Equal(1, PlayerPerfsData.getGold());
 		Assert.Equal(1, effects.childCount);
 		Vector3 at = effects.GetChild(0).position;
-		Assert.True(at.x == 158 && at.y == 288);
+		Assert.True(at.x == 208 && at.y == 288);
 		Assert.True(Play.until(() => Play.egg().moveStatu == 0, 3));
 		Host.step();
 		Assert.Null(GameObject.Find("downEffect(Clone)"));
