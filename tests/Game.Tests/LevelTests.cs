@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -7,21 +6,13 @@ using Xunit;
 public class LevelTests {
 	const string START = "<item mainType=\"DATA_TYPE_CAPTURE\" subType=\"Capture0_0\" x=\"0\" y=\"-120\"/>";
 
-	static LevelData data(string items) {
-		XmlDocument doc = new XmlDocument();
-		doc.LoadXml("<level>" + items + "</level>");
-		LevelData ld = new LevelData();
-		ld.initList(doc);
-		return ld;
-	}
-
 	/// <summary>
 	/// Plays level 1 made of the start floor and the given items: the data goes into ScenceData's cache,
 	/// where WindowLoadLevel takes it from, and the level is entered from the map as a player does.
 	/// </summary>
 	static void play(string items) {
 		Play.toMain();
-		ScenceData.instance.addLevelData(1, data(START + items));
+		Play.useLevel(1, START + items);
 		Play.enterLevel(1);
 		Play.toPlay();
 	}
@@ -104,7 +95,7 @@ public class LevelTests {
 			+ "<item subType=\"Capture1_2\" x=\"300\" y=\"-500\" moveType=\"2\" radiu=\"60\" moveSpeedY=\"1.5\"/>"
 			+ "<item subType=\"StickCapture\" x=\"400\" y=\"-700\"/>"
 			+ "<item subType=\"CaptureEnd\" x=\"200\" y=\"-1300\"/>";
-		LevelDataClip[] clips = data(START + items).getAllClips();
+		LevelDataClip[] clips = Play.level(START + items).getAllClips();
 		Assert.Equal(4, clips.Length);
 		Assert.Equal(new[] { 2, 2, 0, 1 }, new[] { clips[0].items.Count, clips[1].items.Count, clips[2] == null ? 0 : 1, clips[3].items.Count });
 		Assert.Equal(1, clips[1].indx);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -46,6 +47,20 @@ public static class Play {
 			if (!Host.click("btnGo")) Host.click("btnMainGame");
 			return GameConfig.gameStatu == 1;
 		}, 20));
+	}
+
+	/// <summary>Level data read from these item elements, as LevelData reads a level file.</summary>
+	public static LevelData level(string items) {
+		XmlDocument doc = new XmlDocument();
+		doc.LoadXml("<level>" + items + "</level>");
+		LevelData ld = new LevelData();
+		ld.initList(doc);
+		return ld;
+	}
+
+	/// <summary>Gives level n these items in place of its file, as WindowLoadLevel caches a loaded level.</summary>
+	public static void useLevel(int n, string items) {
+		ScenceData.instance.addLevelData(n, level(items));
 	}
 
 	/// <summary>The live egg.</summary>

@@ -1,20 +1,10 @@
 using System;
-using System.Xml;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Issue 5: playing a level (countdown, taps, win, fail, pause) and the jump rules, through play/'s scene.</summary>
 public class PlayTests {
 	const string narrowStart = "<item subType=\"Capture1_1\" x=\"250\" y=\"-120\"/>";
-
-	/// <summary>Gives level 1 these items instead of its file, as WindowLoadLevel caches a loaded level.</summary>
-	static void levelOneIs(string items) {
-		XmlDocument doc = new XmlDocument();
-		doc.LoadXml("<level>" + items + "</level>");
-		LevelData ld = new LevelData();
-		ld.initList(doc);
-		ScenceData.instance.addLevelData(1, ld);
-	}
 
 	static bool active(string name) {
 		return GameObject.Find(name) != null;
@@ -23,7 +13,7 @@ public class PlayTests {
 	/// <summary>Level 1 in play, with the given items in place of its file (null: level1.xml).</summary>
 	static EggController play(string items = null) {
 		Play.toMain();
-		if (items != null) levelOneIs(items);
+		if (items != null) Play.useLevel(1, items);
 		Play.enterLevel(1);
 		Play.toPlay();
 		return Play.egg();

@@ -73,10 +73,8 @@ public class RulesTests {
 	[Fact]
 	public void levelItemsAreGroupedInto400UnitBandsThatTheLevelBuilds() {
 		Play.toMain();
-		LevelData ld = new LevelData();
-		ld.initList(xml("<level><item subType='Capture0_0' x='0' y='-120'/><item subType='Capture1_1' x='100' y='-399'/>"
-			+ "<item subType='Capture1_1' x='200' y='-400'/><item subType='Capture1_1' x='300' y='-1250'/></level>"));
-		ScenceData.instance.addLevelData(1, ld);
+		Play.useLevel(1, "<item subType='Capture0_0' x='0' y='-120'/><item subType='Capture1_1' x='100' y='-399'/>"
+			+ "<item subType='Capture1_1' x='200' y='-400'/><item subType='Capture1_1' x='300' y='-1250'/>");
 		Play.enterLevel(1);
 		int[] floors = new int[4];
 		foreach (Transform c in GameObject.Find("2stuff").transform) {

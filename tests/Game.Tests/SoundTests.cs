@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -145,11 +144,7 @@ public class SoundTests {
 	public void theOutroAfterLevel40ReturnsToTheMainScreenOnATap() {
 		Play.toMain();
 		PlayerPrefs.SetInt("level40", PlayerPerfsData.LEVEL_OPEN);
-		XmlDocument doc = new XmlDocument();
-		doc.LoadXml("<level><item subType='Capture0_0' x='0' y='-120'/><item subType='CaptureEnd' x='200' y='-290'/></level>");
-		LevelData data = new LevelData();
-		data.initList(doc);
-		ScenceData.instance.addLevelData(40, data);
+		Play.useLevel(40, "<item subType='Capture0_0' x='0' y='-120'/><item subType='CaptureEnd' x='200' y='-290'/>");
 		toMap();
 		enterFromMap(40);
 		Assert.Equal("SoundGame4", music());
