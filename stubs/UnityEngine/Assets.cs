@@ -38,7 +38,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly byte[] data;
-		public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
 		internal TextAsset(byte[] bytes) { data = bytes; }
 		public byte[] bytes { get { return data; } }
 		public string text { get { return WWW.decode(data); } }
@@ -51,7 +50,6 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		internal Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 	public class Sprite : Object
 	{
@@ -180,10 +178,8 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		bool playing;
-		public bool isPlaying { get { return playing; } }
-		public bool Play() { playing = true; return true; }
-		public void Stop() { playing = false; }
+		public bool Play() { return true; }
+		public void Stop() { }
 	}
 
 	public static class GUI
