@@ -11,8 +11,6 @@ public class LevelDataClip {
 	public int indx;
 	public List<ItemData> items=new List<ItemData>();
 
-	public LevelDataClip(){
-	}
 	public LevelDataClip(int idx){
 		indx=idx;
 	}

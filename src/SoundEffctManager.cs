@@ -26,7 +26,6 @@ public class SoundEffctManager : MonoBehaviour {
 	private float endTime2;
 	private List<int> delayIds = new List<int>();
 	private List<float> delayTimes = new List<float>();
-	private Dictionary<int, AudioClip> clips = new Dictionary<int, AudioClip>();
 
 	void Awake(){
 		instance = this;
@@ -105,11 +104,7 @@ public class SoundEffctManager : MonoBehaviour {
 		if(!GameConfig.activeSound){
 			return false;
 		}
-		AudioClip clip;
-		if(!clips.TryGetValue(id, out clip)){
-			clip = Resources.Load("sound/" + id, typeof(AudioClip)) as AudioClip;
-			clips[id] = clip;
-		}
+		Resources.Load("sound/" + id, typeof(AudioClip));
 		playedSounds.Add(id);
 		if(playedSounds.Count > MAX_PLAYED){
 			playedSounds.RemoveAt(0);
