@@ -31,8 +31,9 @@ public class WindowGuide : WindowBase {
 	}
 
 	/// <summary>
-	/// Levels 1 to 4 each show their guide and return true; any other level starts the Ready
-	/// countdown at once and returns false.
+	/// Levels 1 to 4 each show their guide and return true; any other level returns false and does
+	/// what closing a type 0 guide does: the shop opens while skills are unlocked, else the Ready
+	/// countdown starts.
 	/// </summary>
 	public bool checkGuide()
 	{
@@ -62,7 +63,15 @@ public class WindowGuide : WindowBase {
 			gg = true;
 			break;
 		default:
-			WindowCount.instance.showCount(true);
+			if(!PlayerPerfsData.getSkillLock())
+			{
+				Transform fb = TransformUtil.getChildByName(this.transform.parent, "windowShop");
+				(fb.gameObject.GetComponent("WindowShop") as WindowShop).open();
+			}
+			else
+			{
+				WindowCount.instance.showCount(true);
+			}
 			break;
 		}
 		return gg;

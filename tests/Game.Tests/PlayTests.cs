@@ -53,8 +53,17 @@ public class PlayTests {
 		Assert.True((GameObject.Find("btnPause").GetComponent("ButtonBase") as ButtonBase).btnEnable);
 	}
 
+	/// <summary>Enters level 5 from the pause panel's level map (the game must be in play).</summary>
+	static void toLevel5() {
+		Host.pause();
+		Assert.True(Play.until(() => Host.click("lisBtn"), 2));
+		Assert.True(Play.until(() => active("btn5") && !GameConfig.isProgress, 10));
+		Assert.True(Host.click("btn5"));
+		Assert.True(Play.until(() => active("player(Clone)") && !GameConfig.isProgress, 10));
+	}
+
 	[Fact]
-	public void guideOpensTheShopOnceSkillsAreOpenAndLaterLevelsCountDownAtOnce() {
+	public void guideAndLaterLevelsOpenTheShopOnceSkillsAreOpenElseCountDown() {
 		Play.toMain();
 		PlayerPerfsData.setNewHandType(4);
 		PlayerPerfsData.unlockLevel(5);
@@ -65,14 +74,22 @@ public class PlayTests {
 		Assert.True(Host.click("btnMainGame"));
 		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
 
-		// Level 5 has no guide: the countdown starts by itself.
-		Host.pause();
-		Assert.True(Play.until(() => Host.click("lisBtn"), 2));
-		Assert.True(Play.until(() => active("btn5") && !GameConfig.isProgress, 10));
-		Assert.True(Host.click("btn5"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 10));
+		// Level 5 has no guide: the shop opens by itself, and its btnMainGame counts down.
+		toLevel5();
+		Assert.True(active("windowShop"));
+		Assert.False(active("mov"));
 		Assert.False(active("guide1(Clone)"));
 		Assert.Equal(5, ScenceData.instance.currentLevelIndex);
+		Assert.True(Host.click("btnMainGame"));
+		Assert.True(active("mov"));
+		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+
+		// With skills locked the countdown starts at once.
+		PlayerPrefs.SetInt("newHand4", 0);
+		toLevel5();
+		Assert.False(active("windowShop"));
+		Assert.True(active("mov"));
+		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
 	}
 
 	[Fact]
