@@ -60,6 +60,10 @@ public static class Program {
 			if (go == null) return "no active object " + arg;
 			string s = go.name + " at " + go.transform.position + " active " + go.activeSelf + ":";
 			foreach (Component c in go.GetComponents(typeof(Component))) s += " " + c.GetType().Name;
+			foreach (Transform ch in go.transform) {
+				TextLable t = ch.GetComponent("TextLable") as TextLable;
+				if (t != null) s += " " + ch.name + "=\"" + t.text + "\"";
+			}
 			return s;
 		}
 		return "unknown command " + cmd;

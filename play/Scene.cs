@@ -188,7 +188,7 @@ public static class Scene {
 		btn("btnPause", hud);
 		for (int k = 1; k <= 3; k++) sr("heart" + k, hud);
 		lbl("txtGold", hud);
-		go("upUI", p);
+		lbl("txtDiamon", go("upUI", p, "UpUI"));
 		GameObject skill = btn("btnSkill", p, "ButtonSkill");
 		anim("skillIco", skill, null);
 		lbl("skillNum", skill);

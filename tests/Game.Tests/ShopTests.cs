@@ -77,15 +77,23 @@ public class ShopTests {
 		Assert.Equal(49, PlayerPerfsData.getDiamon());
 		Assert.Equal(1, PlayerPerfsData.getItemNum(0));
 
+		// A paid pack and a purchase with diamonds: the top bar follows, and every refresh has a receiver.
+		Assert.Equal("49", text("upUI", "txtDiamon"));
+		var lines = new System.Collections.Generic.List<string>();
+		Host.log = lines.Add;
 		Host.payAnswersOK = true;
 		click("ico3");                                // paid: 120 diamonds
 		Assert.True(up("content"));
 		Assert.Equal(169, PlayerPerfsData.getDiamon());
+		Assert.Equal("169", text("upUI", "txtDiamon"));
 		click("btnOK");
 		click("buyDiamon");
+		Host.log = s => Console.Out.WriteLine(s);
 		Assert.False(up("content"));
 		Assert.Equal(119, PlayerPerfsData.getDiamon());
 		Assert.Equal(2, PlayerPerfsData.getItemNum(0));
+		Assert.Equal("119", text("upUI", "txtDiamon"));
+		Assert.DoesNotContain(lines, l => l.Contains("has no receiver"));
 	}
 
 	/// <summary>
