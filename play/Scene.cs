@@ -77,6 +77,7 @@ public static class Scene {
 		clip("Ready", 2f, "doGo");                          // MovieReadyGO
 		foreach (string s in new[] { "topMovie", "ZB", "ZJ", "YB" }) clip(s, 0.5f, "movieEnd");     // MovieWin
 		Host.addClip("save", 3f, false, 0.1f, "onAdd", 3f, "onClear");         // MovieSave (FirstFloor)
+		Host.addClip("teleport", 1f, false, 0.5f, "onHide", 1f, "clear");      // movieTeleport (TeleportBuff)
 		Host.addClip("floorbad0", 1f, false, 0.5f, "onStartFall", 1f, "onclear"); // MovieFloorBad0 (FloorBad)
 		clip("floorbad", 0.5f, "onclear");                  // MovieFloorBad1 (FloorBad2)
 		clip("frogStart", 2f, "onstartHurt");               // MovieFrogItem -> MovieFrog
@@ -252,7 +253,7 @@ public static class Scene {
 		}
 	}
 
-	// ---- buffs, in BufferManager.BUFFER_TYPE order (no class for Teleport and ThireJump) ----
+	// ---- buffs, in BufferManager.BUFFER_TYPE order ----
 	static GameObject[] buffers() {
 		GameObject rocket = sr("1Rockie", null, "RocketBuffer");
 		GameObject inv = go("InincibleBuffer", null, "InincibleBuffer");
@@ -263,11 +264,14 @@ public static class Scene {
 		foreach (string s in new[] { "down", "rota", "up" }) sr(s, stop);
 		GameObject slow = go("SlowTimeBuff", null, "SlowTimeBuff");
 		foreach (string s in new[] { "down", "ctr", "rota", "up" }) sr(s, slow);
+		GameObject teleport = go("TeleportBuff", null, "TeleportBuff");
+		anim("teleport", teleport, "teleport", "movieTeleport");
 		GameObject jump = sr("SuperJumpBuff", null, "SuperJumpBuff");
 		GameObject first = go("FirstFloor", null, "FirstFloor");
 		anim("save", first, "save", "MovieSave");
+		GameObject third = sr("ThireJumpBuff", null, "ThireJumpBuff");
 		GameObject deviel = sr("Deviel", null, "Deviel");
-		return new GameObject[] { rocket, inv, spring, stop, slow, null, jump, first, null, deviel };
+		return new GameObject[] { rocket, inv, spring, stop, slow, teleport, jump, first, third, deviel };
 	}
 
 	// ---- floors and hazards: FloorData prefabs at pre/floor/NAME, named like their key ----

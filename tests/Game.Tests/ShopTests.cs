@@ -105,7 +105,7 @@ public class ShopTests {
 	[Fact]
 	public void eachBuffStartsAndEndsItsEffect() {
 		EggController egg = null;
-		float speed = 0, y0 = 0;
+		float speed = 0, y0 = 0, floorY0 = 0;
 		BaseCapture stand0 = null;
 		var buffs = new (BufferManager.BUFFER_TYPE type, Func<bool> on, Func<bool> off)[] {
 			(BufferManager.BUFFER_TYPE.Rokice, () => !egg.gameObject.activeSelf && up("1Rockie(Clone)"),
@@ -114,6 +114,9 @@ public class ShopTests {
 			(BufferManager.BUFFER_TYPE.SpringShoes, () => egg.isSpring && egg.moveStatu != 0, () => !egg.isSpring),
 			(BufferManager.BUFFER_TYPE.StopTime, () => GameConfig.isStopTime, () => GameConfig.gamespeed == 1),
 			(BufferManager.BUFFER_TYPE.SlowTime, () => GameConfig.gamespeed == 0.3f, () => GameConfig.gamespeed == 1),
+			// The teleport's clip moves the egg, standing, onto the next floor up, then ends it.
+			(BufferManager.BUFFER_TYPE.Teleport, () => up("TeleportBuff(Clone)"),
+				() => egg.moveStatu == EggController.STATUE_STAND && egg.getStand().transform.position.y > floorY0),
 			(BufferManager.BUFFER_TYPE.SuperJump, () => CharactorDATA.speedNum > speed * 1.2f, () => CharactorDATA.speedNum == speed),
 			(BufferManager.BUFFER_TYPE.FirstFloor, () => egg.getStand() != stand0 && egg.getStand().name == "Capture0_0(Clone)", () => true),
 			(BufferManager.BUFFER_TYPE.Deviel, () => egg.xDirectionFix == -1, () => egg.xDirectionFix == 1),
@@ -133,6 +136,7 @@ public class ShopTests {
 			speed = CharactorDATA.speedNum;
 			y0 = egg.transform.position.y;
 			stand0 = egg.getStand();
+			floorY0 = stand0.transform.position.y;
 			if (isItem) {
 				Assert.True(Host.click("btnSkill"));
 				Assert.Equal(0, PlayerPerfsData.getItemNum(item));
@@ -162,5 +166,26 @@ public class ShopTests {
 		click("btnSkill");
 		Assert.Null(BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.Rokice));
 		Assert.Equal(1, PlayerPerfsData.getItemNum(0));
+	}
+
+	[Fact]
+	public void theTripleJumpGivesAThirdLaunchInTheAirWhileItLasts() {
+		Play.toMain();
+		PlayerPerfsData.setNewHandType(2);
+		PlayerPerfsData.setItemNum(8, 1);
+		PlayerPerfsData.setCurrentItem(8);
+		Play.enterLevel(1);
+		Play.toPlay();
+		EggController egg = Play.egg();
+		Assert.True(Host.click("btnSkill"));
+		Assert.NotNull(BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.ThireJump));
+		Host.tap(250, 440);
+		Assert.True(Play.until(() => egg.moveStatu != EggController.STATUE_STAND, 1));
+		Host.tap(600, egg.transform.position.y + 100);
+		Host.tap(0, egg.transform.position.y + 100);
+		Assert.Equal(3, egg.uptype);
+		Assert.True(egg.viticalSpeed < 0);
+		Assert.True(Play.until(() => BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.ThireJump) == null, 12));
+		Assert.Equal(2, egg.maxUpType);
 	}
 }
