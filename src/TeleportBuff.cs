@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Teleport: the clip of the child (movieTeleport) hides the egg and moves it up onto the next
-/// floor already built above it (onHide), then ends the buffer (onClear).
+/// Teleport: the clip of the child (movieTeleport) moves the egg up onto the next floor already
+/// built above it (onHide), then ends the buffer (onClear).
 /// </summary>
 public class TeleportBuff : Bufferbase {
 
