@@ -103,7 +103,6 @@ public class BaseCapture : MonoBehaviour
     /// </summary>
     public virtual void initParams(ItemData idata)
     {
-        initmmxxyy(idata);
         // Speeds in the data are per frame and are scaled by 60 to units per second, so 1.5
         // becomes 90.
         moveSpeed = idata.moveSpeed *60;
@@ -119,6 +118,7 @@ public class BaseCapture : MonoBehaviour
             idata.y = 0;
          
         }
+        initmmxxyy(idata);
         nextPosition.y = -idata.y;
         nextPosition.z = 2;
         this.transform.position = viewPosition = nextPosition;

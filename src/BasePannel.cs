@@ -36,6 +36,7 @@ public class BasePannel : MonoBehaviour {
 			objs.transform.parent=this.transform;
 			objs.transform.localScale= new Vector3(600,GameConfig.screenHeight-800,1);
 			objs.transform.localPosition= new Vector3(0,800,0);
+			objs.renderer.material.mainTexture=tr;
 		}
 	}
 	protected virtual void initMtweens(){

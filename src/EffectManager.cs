@@ -30,10 +30,6 @@ public class EffectManager : MonoBehaviour {
 		}
 	}
 	private void createEffect(EffectParam evt){
-		if(evt.ety<EFFECT_TYPE.mud){
-			return;
-		}
-		
 		// Down, Left and Right share prefab 0 and differ only in the rotation set below.
 		int effetIndex = getEffetIndex(evt.ety);
 		GameObject pre = effectPres[effetIndex];

@@ -178,7 +178,7 @@ public class HitCapture : BaseCapture
         crushType = 0;
     }
 
-    private bool isOnCheck()
+    protected bool isOnCheck()
     {
         GameObject _pl = getPlayer();
         if (_pl == null)

@@ -101,6 +101,11 @@ public class HitCaptureRight : HitCapture
 
     protected override void checkCrush()
     {
+        if (!isOnCheck())
+        {
+            return;
+        }
+
         GameObject _pl = GameObject.Find("player(Clone)");
         if (_pl)
         {

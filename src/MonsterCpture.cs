@@ -42,6 +42,7 @@ public class MonsterCpture : BaseCapture
             {
                 rct = new Rect(transform.GetChild(0).position.x - qqw / 2, transform.GetChild(0).position.y - qqh / 2, qqw, qqh);
             }
+            checkPlayerPosition(pe);
         }
     }
     protected override void resetView(string subType)
@@ -101,7 +102,7 @@ public class MonsterCpture : BaseCapture
             {
                 if (pc.upSpeed < 0)
                 {
-                    pc.upSpeed = -5;
+                    pc.upSpeed = 5;
                 }
                 v.y = rct.y + rct.height;
             }

@@ -26,6 +26,7 @@ public class MovieFreeze: MonoBehaviour {
 			
 			playAction("freeze0");
 			isFreeze=true;
+			currentTime=Time.time;
 		}
 	}
 	public void freezeOK(){

@@ -94,7 +94,7 @@ public class MovieFrog : MonoBehaviour {
 		}
 		if (egg && egg.activeSelf) {
 			// At 600 units per second the zone reaches its 180 limit in 0.3 s.
-			attackWidth += direction*mvSpeed * Time.deltaTime;
+			attackWidth += Mathf.Abs(direction)*mvSpeed * Time.deltaTime;
 			if (Mathf.Abs (attackWidth) > maxWidth) {
 				attackWidth = maxWidth;
 			}

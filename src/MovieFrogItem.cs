@@ -13,11 +13,10 @@ public class MovieFrogItem : MonoBehaviour {
 	public void reset(){
 	}
 	void checkanimationOnPause(){
-		// Resumes at the current game speed rather than 1, so a speed other than 1 is never paused
-		// by the check below.
+		// Resumes at the current game speed rather than 1.
 		if(GameConfig.gameStatu== 1 && anima.speed==0  ){					
 			anima.speed = GameConfig.gamespeed;
-		}else if(GameConfig.gameStatu!= 1 && anima.speed ==1  ){
+		}else if(GameConfig.gameStatu!= 1 && anima.speed !=0  ){
 			anima.speed = 0;
 		}
 	}

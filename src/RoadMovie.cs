@@ -61,8 +61,7 @@ public class RoadMovie : MonoBehaviour {
 	}
 }
 /// <summary>
-/// Sorts by distance from the origin, descending; it never returns 0, so equal distances have no
-/// fixed order.
+/// Sorts by distance from the origin, descending; equal distances compare as 0.
 /// </summary>
 public class MyStarCompare : IComparer {
 
@@ -70,8 +69,7 @@ public class MyStarCompare : IComparer {
 		Transform cx = (Transform)xx;
 		Transform xy =(Transform)yy;
 		float dd1 = Vector3.Distance(cx.localPosition,new Vector3(0,0,cx.localPosition.z));
-		// Both distances use the first transform's z.
-		float dd2 = Vector3.Distance(xy.localPosition,new Vector3(0,0,cx.localPosition.z));
-		return dd1 > dd2 ? -1 : 1;
+		float dd2 = Vector3.Distance(xy.localPosition,new Vector3(0,0,xy.localPosition.z));
+		return dd2.CompareTo(dd1);
 	}
 }

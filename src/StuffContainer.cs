@@ -125,8 +125,6 @@ public class StuffContainer : MonoBehaviour {
 				Vector3 nn = new Vector3 (1, 1, 1);
 				pre.transform.localScale = nn;
 				pre.transform.localPosition = Vector3.zero;
-				// The same container is added a second time, so the list holds it twice.
-				containers.Add(pre);
 				CaptureCo cco = pre.GetComponent ("CaptureCo") as CaptureCo;
 				GameObject tempo = cco.addStuff (cclip);
 				// Only the first object from the start bands becomes the player's platform.

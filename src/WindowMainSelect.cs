@@ -11,9 +11,7 @@ public class WindowMainSelect : MonoBehaviour {
 	
 
 	void Update () {
-		// GetKey is true every frame the key is held, so showExt is called repeatedly while Escape
-		// is down.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			MainPopUpSys.instance.showExt();
 		}

@@ -83,14 +83,13 @@ public class WorldContainer : MonoBehaviour
         {
             if (this.scrollVelocity != 0f)
             {
-                // This value is a fraction of inertiaDuration, and the same value is then compared
-                // against inertiaDuration itself.
+                // This value is a fraction of inertiaDuration; the inertia ends when it reaches 1.
                 float timeSinceTouchPhaseEnd = (Time.time - this.timeTouchPhaseEnded) / this.inertiaDuration;
                 float frameVelocity = Mathf.Lerp(this.scrollVelocity, 0f, timeSinceTouchPhaseEnd);
                 this.scrollPosition.y += frameVelocity * Time.deltaTime;
                 bool isEnded = this.checkScrollYEnd();
                 this.updatePosition();
-                if (timeSinceTouchPhaseEnd >= this.inertiaDuration || isEnded)
+                if (timeSinceTouchPhaseEnd >= 1f || isEnded)
                 {
                     this.scrollVelocity = 0f;
                 }

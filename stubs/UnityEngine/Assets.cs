@@ -66,6 +66,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Color color = Color.white;
+		public Texture mainTexture;
 	}
 	public class Renderer : Component
 	{

@@ -51,6 +51,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent is null || transform.parent.go.activeInHierarchy); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 		public void SetActive(bool value)
 		{

@@ -123,12 +123,24 @@ public class LevelTests {
 	}
 
 	[Fact]
+	public void aFloorWithoutAHeightStartsOnTheGroundAndMovesWithinItsRange() {
+		// A NaN y is read as 0, and the vertical range is 100 to 300 above that.
+		play("<item subType=\"Capture1_1\" x=\"400\" y=\"NaN\" moveSpeedY=\"1\" minY=\"100\" maxY=\"300\"/>");
+		BaseCapture floor = capture("Capture1_1");
+		Assert.Equal(0f, floor.transform.position.y);
+		Host.wait(1);
+		Assert.NotNull(capture("Capture1_1"));
+		Assert.InRange(floor.transform.position.y, 100, 300);
+	}
+
+	[Fact]
 	public void bandsAreAddedAboveAndDroppedBelowAsTheCameraClimbs() {
 		string items = "";
 		for (int y = 320; y <= 920; y += 200) items += "<item subType=\"Capture1_1\" x=\"250\" y=\"-" + y + "\"/>";
 		items += "<item subType=\"Capture1_1\" itemSub=\"GoldCapture\" x=\"250\" y=\"-1120\"/>";
 		play(items + "<item subType=\"Capture1_2\" x=\"250\" y=\"-1700\"/><item subType=\"CaptureEnd\" x=\"250\" y=\"-2100\"/>");
 		Assert.Equal(new HashSet<int> { 0, 1, 2 }, bands());
+		Assert.Equal(3, GameObject.Find("2stuff").GetComponent<StuffContainer>().containers.Count);
 		GameObject band0 = GameObject.Find("2stuff").GetComponent<StuffContainer>().containers[0] as GameObject;
 		// The camera follows once the egg stands over 500 above its bottom edge (520 and 920 here), to 200
 		// under the floor: band 0 goes once its bottom edge is in band 1.
@@ -269,6 +281,30 @@ public class LevelTests {
 	}
 
 	[Fact]
+	public void monsterPushesTheEggOutOfItsBody() {
+		// The monster stands at (208, 328); its body is 100 wide and 150 high round that point. The jump
+		// toward x 218 crosses it, and the egg is pushed out at its right edge (258) and lands there.
+		play("<item subType=\"Capture1_1\" itemSub=\"Monster1_1\" x=\"158\" y=\"-288\"/>");
+		jumpLeft();
+		Assert.True(Play.until(() => standsOn("Capture1_1"), 3));
+		Assert.True(Play.egg().transform.position.x >= 258);
+	}
+
+	[Fact]
+	public void stoppedTimeFreezesAFloorWhoseIceFormsThenIdlesThreeSecondsLater() {
+		play("<item subType=\"Capture1_1\" x=\"158\" y=\"-288\"/>");
+		GameObject ice = capture("Capture1_1").transform.Find("freeze(Clone)").gameObject;
+		IceEvents ends = ice.AddComponent<IceEvents>();
+		BufferManager.manager.addBuffer(BufferManager.BUFFER_TYPE.StopTime);
+		Assert.True(Play.until(() => ice.activeSelf, 3));
+		Assert.True(capture("Capture1_1").isFreeze);
+		Host.wait(2.5f);
+		Assert.Equal(new[] { "freezeOK" }, ends.heard);
+		Host.wait(1);
+		Assert.Equal(new[] { "freezeOK", "freezeLoopOK" }, ends.heard);
+	}
+
+	[Fact]
 	public void coinOnAPlatformGivesOneGoldAndItsEffect() {
 		play("<item subType=\"Capture1_1\" itemSub=\"GoldCapture\" x=\"158\" y=\"-288\" moveSpeed=\"0.5\" minX=\"100\" maxX=\"400\"/>");
 		BaseCapture platform = capture("Capture1_1"), coin = capture("GoldCapture");
@@ -293,4 +329,11 @@ public class LevelTests {
 		Assert.Null(capture("ToolCapture"));
 		Assert.Equal(0, PlayerPerfsData.getItemNum(0));
 	}
+}
+
+/// <summary>The end events of the ice clips (freeze0, then freeze1) that reach the ice's object.</summary>
+public class IceEvents : MonoBehaviour {
+	public List<string> heard = new List<string>();
+	void freezeOK() { heard.Add("freezeOK"); }
+	void freezeLoopOK() { heard.Add("freezeLoopOK"); }
 }

@@ -94,6 +94,10 @@ public class MapTests {
 		Assert.Equal(0f, world.position.y);
 		Assert.NotNull(GameObject.Find("btn1"));
 		Assert.Null(GameObject.Find("btn9"));
+		// A fling of 100 runs on for half a second, slowing from 3000 a second to a stop.
+		Host.drag(-100);
+		Host.wait(1);
+		Assert.InRange(world.position.y, -830, -800);
 		Host.drag(-100000);
 		Host.wait(1);
 		float bottom = -1204f * 4 + GameConfig.screenHeight;

@@ -211,6 +211,11 @@ public class PlayTests {
 		Assert.Equal(550f, egg.transform.position.x);
 		Assert.Equal(CharactorDATA.crushNum, egg.upSpeed);
 		Assert.Equal(EggController.STATUE_UP, egg.moveStatu);
+		// The bounce's effect is turned toward the right wall.
+		Host.step();
+		bool turned = false;
+		foreach (Transform e in GameObject.Find("EffectManager").transform) turned |= e.eulerAngles.z == 90;
+		Assert.True(turned);
 	}
 
 	[Fact]

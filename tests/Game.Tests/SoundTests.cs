@@ -169,8 +169,7 @@ public class SoundTests {
 
 	/// <summary>
 	/// A coin taken in level 1: EggController.createEffect posts the gold effect to EventManager, and
-	/// EffectManager spawns it where the coin was, until its clip ends; the launch and landing effects
-	/// (types below mud) spawn nothing.
+	/// EffectManager spawns it where the coin was, until its clip ends; the landing spawns its own.
 	/// </summary>
 	[Fact]
 	public void aCoinTakenSpawnsItsEffectWhichRemovesItself() {
@@ -186,7 +185,7 @@ public class SoundTests {
 		Assert.True(at.x == 208 && at.y == 288);
 		Assert.True(Play.until(() => Play.egg().moveStatu == 0, 3));
 		Host.step();
-		Assert.Null(GameObject.Find("downEffect(Clone)"));
+		Assert.NotNull(GameObject.Find("downEffect(Clone)"));
 		Assert.True(Play.until(() => effects.childCount == 0, 1));
 	}
 }
