@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 4: level data, loading a level, building its world, and its floors and hazards, through play/'s scene.</summary>
+/// <summary>Level data, loading a level, building its world, and its floors and hazards, through play/'s scene.</summary>
 public class LevelTests {
 	const string START = "<item mainType=\"DATA_TYPE_CAPTURE\" subType=\"Capture0_0\" x=\"0\" y=\"-120\"/>";
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 6: the level map's buttons, stars, locks, the unlock chain after a win and scrolling.</summary>
+/// <summary>The level map's buttons, stars, locks, the unlock chain after a win and scrolling.</summary>
 public class MapTests {
 	static ButtonLevel button(int level) {
 		return GameObject.Find("btn" + level).GetComponent("ButtonLevel") as ButtonLevel;

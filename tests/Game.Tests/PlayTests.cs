@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 5: playing a level (countdown, taps, win, fail, pause) and the jump rules, through play/'s scene.</summary>
+/// <summary>Playing a level (countdown, taps, win, fail, pause) and the jump rules, through play/'s scene.</summary>
 public class PlayTests {
 	const string narrowStart = "<item subType=\"Capture1_1\" x=\"250\" y=\"-120\"/>";
 

@@ -3,7 +3,7 @@ using System.Xml;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 2: the rules of the written classes that the jobs rest on (stars, config, level bands, prices).</summary>
+/// <summary>The rules of the written classes that the jobs rest on (stars, config, level bands, prices).</summary>
 public class RulesTests {
 	static XmlDocument xml(string text) {
 		XmlDocument doc = new XmlDocument();

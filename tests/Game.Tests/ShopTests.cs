@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 7: the in-game shop, the items used as buffs through the skill button, and buying diamonds.</summary>
+/// <summary>The in-game shop, the items used as buffs through the skill button, and buying diamonds.</summary>
 public class ShopTests {
 	/// <summary>
 	/// A player with level 4 open and the given money enters level 4: its guide unlocks the skills

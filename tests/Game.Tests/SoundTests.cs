@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 8: music and sound on/off, full-screen ads, the guide pages, the outro and the effects, through play/'s scene.</summary>
+/// <summary>Music and sound on/off, full-screen ads, the guide pages, the outro and the effects, through play/'s scene.</summary>
 public class SoundTests {
 	static string music() { return SoundManager.instance.currentSound; }
 

@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Issue 3: the game start, the main screen and the start button, through play/'s scene.</summary>
+/// <summary>The game start, the main screen and the start button, through play/'s scene.</summary>
 public class StartTests {
 	static bool mainUp() {
 		return GameObject.Find("windowMain(Clone)") != null && !GameConfig.isProgress;
