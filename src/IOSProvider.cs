@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 public class IOSProvider : MonoBehaviour
 {
 	
-	private string ttt = "等待中";
+	private string trace = "等待中";
 	private static IOSProvider _instance = null;
 	public static IOSProvider instance {
 		get {

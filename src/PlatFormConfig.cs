@@ -14,7 +14,7 @@ public class PlatFormConfig : MonoBehaviour
 	{
 		_instance = this;
 		
-		Androidovider _add = (Androidovider)gameObject.AddComponent ("Androidovider");
+		AndroidProvider _androidProvider = (AndroidProvider)gameObject.AddComponent ("AndroidProvider");
 		TapjoySample _tapjoySample = (TapjoySample)gameObject.AddComponent("TapjoySample");
 		
 	}

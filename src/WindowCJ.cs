@@ -47,10 +47,10 @@ public class WindowCJ : WindowBase {
 		GameObject ico1 = TransformUtil.getChildByName (transform, icoName).gameObject;
 		TextLable _txtdiamon = (TextLable)TransformUtil.getChildByName(ico1.transform, "txtDiamon").GetComponent("TextLable");
 		_txtdiamon.initParam(TextLable.WORDTYPE.cj2,16, 1, 505);
-		_txtdiamon.text = num + (string.Empty);
+		_txtdiamon.text = num + "";
 		TextLable _txtprice = (TextLable)TransformUtil.getChildByName(ico1.transform, "txtPrice").GetComponent("TextLable");
         _txtprice.initParam(TextLable.WORDTYPE.cj1, 10, 1, 505);
-		_txtprice.text = money + (string.Empty);
+		_txtprice.text = money + "";
 
 	}
 	
@@ -61,7 +61,7 @@ public class WindowCJ : WindowBase {
 	public void startCJ(){
 	
 		MainPopUpSys.instance.showBack (400);
-		Androidovider.instance.callInit ();
+		AndroidProvider.instance.callInit ();
 }
 	 
 	public void openCJWin(){
@@ -111,7 +111,7 @@ public class WindowCJ : WindowBase {
 	
 	private void addDiamon(int idx){
 		MainPopUpSys.instance.showBack (1000);
-		Androidovider.instance.callAction(idx);
+		AndroidProvider.instance.callAction(idx);
 	}
 	
 	public void doAddDiamond(int idx){

@@ -1,8 +1,8 @@
 using UnityEngine;
-public class Androidovider : MonoBehaviour
+public class AndroidProvider : MonoBehaviour
 {
-    private static Androidovider _instance;
-    public static Androidovider instance
+    private static AndroidProvider _instance;
+    public static AndroidProvider instance
     {
         get
         {
@@ -22,7 +22,7 @@ public class Androidovider : MonoBehaviour
 	
     }
 	
-	string ttt = string.Empty;
+	string trace = string.Empty;
 	string packageStr = "com.unity3d.player.UnityPlayer";	
 	string activityStr = "currentActivity";
 	public void callInit(){
@@ -30,14 +30,14 @@ public class Androidovider : MonoBehaviour
 			initok(string.Empty);
 			return;
 		}
-		ttt="testnormal1";
+		trace="testnormal1";
 		AndroidJavaClass aj = new AndroidJavaClass (packageStr);
-		ttt+="\n" + aj;
+		trace+="\n" + aj;
 
 		AndroidJavaObject unityActivity = aj.GetStatic<AndroidJavaObject>(activityStr);
-		ttt+="\n" + unityActivity;
+		trace+="\n" + unityActivity;
 		unityActivity.Call ("initPay");
-		ttt+="\n================";	
+		trace+="\n================";	
 	}
 	
     public void callAction (int idx)
@@ -46,17 +46,17 @@ public class Androidovider : MonoBehaviour
 			payOK("1231231231"+ idx);
 			return;
 		}
-		ttt="startPay";
+		trace="startPay";
         AndroidJavaClass aj = new AndroidJavaClass (packageStr);
-		ttt+="\n" + aj;
+		trace+="\n" + aj;
         AndroidJavaObject unityActivity = aj.GetStatic<AndroidJavaObject>(activityStr);
-		ttt+="\n" + unityActivity;
+		trace+="\n" + unityActivity;
         unityActivity.Call ("startPay",idx + "");
-		ttt+="\n================";
+		trace+="\n================";
     }
 	
 	private void initok(string code){
-		ttt = "intiok=" +code;
+		trace = "intiok=" +code;
 		print ("init ok  in unity-----------");
 		WindowCJ.instance.openCJWin ();
 		print ("init ok  in unity-------------");
@@ -64,7 +64,7 @@ public class Androidovider : MonoBehaviour
 	}
 	
 	private void payOK(string paycode){
-		ttt = "paycode="+paycode;
+		trace = "paycode="+paycode;
 		onPayOK (int.Parse (paycode.Substring(paycode.Length - 1,1)));
 	}
 	
@@ -73,7 +73,7 @@ public class Androidovider : MonoBehaviour
 	}
 	
 	private void payFail(string paycode){
-		ttt = "payfail="+paycode;
+		trace = "payfail="+paycode;
 		WindowCJ.instance.openCJWin ();
 	}
 	
@@ -132,7 +132,7 @@ public class Androidovider : MonoBehaviour
 	    {
 	        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject> ("currentActivity"))
 	        {
-	            jo.Call ("onSendWeiBo", "" + (levelIndex + 1) + (string.Empty));
+	            jo.Call ("onSendWeiBo", "" + (levelIndex + 1));
 	        }
 				
 	    }
