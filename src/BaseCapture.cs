@@ -228,7 +228,7 @@ public class BaseCapture : MonoBehaviour
         {
             return;
         }
-        if(GameConfig.gameStatu!=1)
+        if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY)
         {
             return;
         }
@@ -447,7 +447,7 @@ public class BaseCapture : MonoBehaviour
     protected virtual void standSound()
     {
         int etyp = 4;
-        if (GameConfig.gameStatu == 1)
+        if (GameConfig.gameStatu == GameStatuEnum.GAME_PLAY)
         {
             GameObject playerInstance = PlayerUtil.getPlayerGmaeObject();
             EggController eggController = playerInstance.GetComponent("EggController") as EggController;

@@ -30,12 +30,12 @@ public class Bufferbase : MonoBehaviour {
 	/// timers exclude it. Paused for 2s from t=10 gives totalPauseTime 2.
 	/// </summary>
 	protected void countPause(){
-		if(GameConfig.gameStatu==1 && this.isPause){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_PLAY && this.isPause){
 			this.isPause=false;
 			this.totalPauseTime+=Time.time-currentPauseTime;
 			currentPauseTime=0;
 		}
-		if(GameConfig.gameStatu==2 && !this.isPause){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_PAUSE && !this.isPause){
 			this.isPause=true;
 			currentPauseTime=Time.time;
 		}
@@ -55,7 +55,7 @@ public class Bufferbase : MonoBehaviour {
 
 	protected virtual void checkGameExt(){
 		// Statuses 3 and 4 end the buffer.
-		if(GameConfig.gameStatu==3 || GameConfig.gameStatu==4){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_FAIL || GameConfig.gameStatu==GameStatuEnum.GAME_WIN){
 			this.clear();
 		}
 	}

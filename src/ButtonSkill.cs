@@ -51,7 +51,7 @@ public class ButtonSkill : ButtonBase {
 	/// </summary>
 	protected override void doClick(){
 		int idx = PlayerPerfsData.getCurrentItemIndex();
-		if(GameConfig.gameStatu != 1 || idx < 0 || PlayerPerfsData.getItemNum(idx) <= 0){
+		if(GameConfig.gameStatu != GameStatuEnum.GAME_PLAY || idx < 0 || PlayerPerfsData.getItemNum(idx) <= 0){
 			return;
 		}
 		Controller.instance.controllType = 0;

@@ -24,7 +24,7 @@ public class ContainerMove : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if(GameConfig.gameStatu != 1)
+        if(GameConfig.gameStatu != GameStatuEnum.GAME_PLAY)
         {
             return;
         }

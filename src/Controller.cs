@@ -27,7 +27,7 @@ public class Controller : MonoBehaviour {
 			// A running average, e.g. a steady 60 fps stays 60 and a single slow frame moves it a tenth.
 			GameConfig.gameAvgFrame += (GameConfig.gameFrame - GameConfig.gameAvgFrame) * 0.1f;
 		}
-		if(GameConfig.gameStatu == 1 && Input.GetMouseButtonDown(0)){
+		if(GameConfig.gameStatu == GameStatuEnum.GAME_PLAY && Input.GetMouseButtonDown(0)){
 			StartCoroutine("checkTap");
 		}
 	}
@@ -38,7 +38,7 @@ public class Controller : MonoBehaviour {
 	/// </summary>
 	private IEnumerator checkTap(){
 		yield return new WaitForEndOfFrame();
-		if(ButtonBase.pressTime != Time.time && GameConfig.gameStatu == 1){
+		if(ButtonBase.pressTime != Time.time && GameConfig.gameStatu == GameStatuEnum.GAME_PLAY){
 			GameObject player = PlayerUtil.getPlayerGmaeObject();
 			if(player != null){
 				EggController egg = player.GetComponent("EggController") as EggController;

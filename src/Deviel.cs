@@ -18,7 +18,7 @@ public class Deviel : Bufferbase {
 	protected override void Update () {
 		base.Update();
 		
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(!isAlive){

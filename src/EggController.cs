@@ -125,7 +125,7 @@ public class EggController : MonoBehaviour
 	private void checkFaceMov(){
 		// The idle face animation plays only after 10 seconds standing in a running game; any
 		// other state keeps resetting the timer.
-		if(GameConfig.gameStatu==1 && anima.statue==MovieEgg.EggMOVEnum.stand){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_PLAY && anima.statue==MovieEgg.EggMOVEnum.stand){
 			
 			if(clickTime!=0 && Time.time-clickTime>10){
 				clickTime=0;
@@ -142,7 +142,7 @@ public class EggController : MonoBehaviour
 	void Update () {
 		checkFaceMov();
 		
-		if(GameConfig.gameStatu==1 && !_isFreeze){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_PLAY && !_isFreeze){
 			switch(_moveStatu){
 			case STATUE_STAND:
 				if(transform.eulerAngles.z!=0){

@@ -71,7 +71,7 @@ public class FloorArrow : BaseCapture
 
     public override void Update()
     {
-        if(GameConfig.gameStatu!=1)
+        if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY)
         {
             return;
         }

@@ -52,7 +52,7 @@ public class FloorBad : BaseCapture
         {
             return;
         }
-        if(GameConfig.gameStatu!=1)
+        if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY)
         {
             return;
         }

@@ -19,7 +19,7 @@ public class HPShower : WindowBase {
 		showHearts();
 		// Checked after EggController.onHurt has taken the last heart; the movie's end event
 		// (MovieFail.onMovieEnd) then sets status 3 and WindowENd opens the fail panel.
-		if(GameConfig.gameStatu == 1 && CharactorDATA.heartNum <= 0 && failMovie == null){
+		if(GameConfig.gameStatu == GameStatuEnum.GAME_PLAY && CharactorDATA.heartNum <= 0 && failMovie == null){
 			showFail();
 		}
 	}
@@ -44,11 +44,11 @@ public class HPShower : WindowBase {
 	/// resume runs the countdown, which enables these buttons again.
 	/// </summary>
 	private void onPause(){
-		if(GameConfig.gameStatu != 1){
+		if(GameConfig.gameStatu != GameStatuEnum.GAME_PLAY){
 			return;
 		}
 		enableBtns(false);
-		GameConfig.gameStatu = 2;
+		GameConfig.gameStatu = GameStatuEnum.GAME_PAUSE;
 		GameConfig.isShowPause = true;
 	}
 

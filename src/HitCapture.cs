@@ -95,7 +95,7 @@ public class HitCapture : BaseCapture
     public override void Update()
     {
         // All ram behaviour runs only while gameStatu is 1.
-        if (GameConfig.gameStatu != 1) return;
+        if (GameConfig.gameStatu != GameStatuEnum.GAME_PLAY) return;
         switch (showType)
         {
             case WOOD_TYPE_REST:

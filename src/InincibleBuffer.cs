@@ -20,7 +20,7 @@ public class InincibleBuffer : Bufferbase {
 	
 	protected override void Update () {
 		base.Update();
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(!isAlive){

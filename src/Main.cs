@@ -130,12 +130,12 @@ public class Main : MonoBehaviour{
 	//胜利面板
 	private void checkWinPannel(){
 		// States 3 and 4 show the win panel; any other state removes it.
-		if(GameConfig.gameStatu==4 || GameConfig.gameStatu==3){
+		if(GameConfig.gameStatu==GameStatuEnum.GAME_WIN || GameConfig.gameStatu==GameStatuEnum.GAME_FAIL){
 			if(winInstance==null){
 				showWin();
 			}
 		}
-		if(GameConfig.gameStatu!=4 && GameConfig.gameStatu!=3){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_WIN && GameConfig.gameStatu!=GameStatuEnum.GAME_FAIL){
 			if(winInstance!=null){
 				hideWin();
 			}

@@ -45,9 +45,9 @@ public class MovieFrog : MonoBehaviour {
 		// Animator speed is only driven while a hit is running; the idle frog stays frozen at
 		// speed 0.
 		if(statue !=0 ){
-			if(GameConfig.gameStatu== 1 && anima.speed==0  ){					
+			if(GameConfig.gameStatu== GameStatuEnum.GAME_PLAY && anima.speed==0  ){					
 				anima.speed = 1;
-			}else if(GameConfig.gameStatu!= 1 && anima.speed ==1  ){
+			}else if(GameConfig.gameStatu!= GameStatuEnum.GAME_PLAY && anima.speed ==1  ){
 				anima.speed = 0;
 			}
 		}
@@ -58,7 +58,7 @@ public class MovieFrog : MonoBehaviour {
 			return;
 		}
 		this.checkanimationOnPause ();
-		if (GameConfig.gameStatu != 1) {
+		if (GameConfig.gameStatu != GameStatuEnum.GAME_PLAY) {
 			return;
 		}
 		switch (statue) {

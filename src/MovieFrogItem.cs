@@ -14,9 +14,9 @@ public class MovieFrogItem : MonoBehaviour {
 	}
 	void checkanimationOnPause(){
 		// Resumes at the current game speed rather than 1.
-		if(GameConfig.gameStatu== 1 && anima.speed==0  ){					
+		if(GameConfig.gameStatu== GameStatuEnum.GAME_PLAY && anima.speed==0  ){					
 			anima.speed = GameConfig.gamespeed;
-		}else if(GameConfig.gameStatu!= 1 && anima.speed !=0  ){
+		}else if(GameConfig.gameStatu!= GameStatuEnum.GAME_PLAY && anima.speed !=0  ){
 			anima.speed = 0;
 		}
 	}
@@ -25,7 +25,7 @@ public class MovieFrogItem : MonoBehaviour {
 			return;
 		}
 		this.checkanimationOnPause ();
-		if (GameConfig.gameStatu != 1) {
+		if (GameConfig.gameStatu != GameStatuEnum.GAME_PLAY) {
 			return;
 		}
 	}

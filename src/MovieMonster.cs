@@ -16,9 +16,9 @@ public class MovieMonster : MovieBase {
 		this.transform.localScale = new Vector3 (scxx,0.8f,1);
 	}
 	private void checkanimationOnPause(){
-		if(GameConfig.gameStatu== 1 && mov.speed==0  ){					
+		if(GameConfig.gameStatu== GameStatuEnum.GAME_PLAY && mov.speed==0  ){					
 			mov.speed = 1;
-		}else if(GameConfig.gameStatu!= 1 && mov.speed ==1  ){
+		}else if(GameConfig.gameStatu!= GameStatuEnum.GAME_PLAY && mov.speed ==1  ){
 			mov.speed = 0;
 		}
 	}
@@ -27,7 +27,7 @@ public class MovieMonster : MovieBase {
 			return;
 		}
 		checkanimationOnPause ();
-		if (GameConfig.gameStatu != 1) {
+		if (GameConfig.gameStatu != GameStatuEnum.GAME_PLAY) {
 			return;
 		}
 		// State 1 does nothing here; only the attack clip's doEnd event returns to standing.

@@ -16,7 +16,7 @@ public class PannelPause : BasePannel
     {
         // Any status other than 2 deactivates the object before Start runs, so the buttons and the
         // label are never set up.
-        if (GameConfig.gameStatu != 2)
+        if (GameConfig.gameStatu != GameStatuEnum.GAME_PAUSE)
         {
             base.gameObject.SetActive(false);
             return;
@@ -112,7 +112,7 @@ public class PannelPause : BasePannel
 
     private void Update()
     {
-        if (GameConfig.gameStatu != 2)
+        if (GameConfig.gameStatu != GameStatuEnum.GAME_PAUSE)
         {
             base.gameObject.SetActive(false);
             return;

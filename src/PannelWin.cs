@@ -25,7 +25,7 @@ public class PannelWin : BasePannel
     {
         // Buttons stay inert until showBtn runs at the end of the reveal chain.
         this._isActive = false;
-        if (GameConfig.gameStatu != 4)
+        if (GameConfig.gameStatu != GameStatuEnum.GAME_WIN)
         {
             base.gameObject.SetActive(false);
             return;

@@ -12,7 +12,7 @@ public class Pannelfail : BasePannel
 
     public override void Awake()
     {
-        if (GameConfig.gameStatu != 3)
+        if (GameConfig.gameStatu != GameStatuEnum.GAME_FAIL)
         {
             base.gameObject.SetActive(false);
             return;

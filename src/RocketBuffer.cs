@@ -40,7 +40,7 @@ public class RocketBuffer : Bufferbase {
 	protected override void Update () {
 		// This skips base.Update, so countPause never runs. Flight length is measured by distance,
 		// not time, so pauses need no correction.
-		if(GameConfig.gameStatu != 1){
+		if(GameConfig.gameStatu != GameStatuEnum.GAME_PLAY){
 			return ;
 		}	
 		base.checkGameExt();

@@ -54,7 +54,7 @@ public class SlowTimeBuff : Bufferbase {
 	
 	protected override void Update () {
 		base.Update();
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(!isAlive){

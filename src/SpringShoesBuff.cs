@@ -43,7 +43,7 @@ public class SpringShoesBuff : Bufferbase {
 	
 	protected override void Update () {
 		base.Update();
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(!isAlive){

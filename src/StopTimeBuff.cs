@@ -46,7 +46,7 @@ public class StopTimeBuff : Bufferbase {
 	
 	protected override void Update () {
 		base.Update();
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(!isAlive){

@@ -46,7 +46,7 @@ public class StuffContainer : MonoBehaviour {
 		checkAddStuff (true);
 		addPlayer ();
 		// Status 2 keeps hazards idle until another part of the game sets status 1.
-		GameConfig.gameStatu = 2;
+		GameConfig.gameStatu = GameStatuEnum.GAME_PAUSE;
 		initCurrentTime = Time.time;
 		initIndex = 1;
 	}

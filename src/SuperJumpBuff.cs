@@ -26,7 +26,7 @@ public class SuperJumpBuff : Bufferbase {
 	protected override void Update () {
 		base.Update();
 		
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 				return ;
 		}
 		if(getPlayer()==null){

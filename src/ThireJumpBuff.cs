@@ -25,7 +25,7 @@ public class ThireJumpBuff : Bufferbase {
 
 	protected override void Update () {
 		base.Update();
-		if(GameConfig.gameStatu!=1){
+		if(GameConfig.gameStatu!=GameStatuEnum.GAME_PLAY){
 			return ;
 		}
 		if(!isAlive){

@@ -15,7 +15,7 @@ public class WindowCount : MonoBehaviour {
 
 	void Update () {
 		// Game status 2 is the paused state; leaving it hides the countdown.
-		if (GameConfig.gameStatu != 2) {
+		if (GameConfig.gameStatu != GameStatuEnum.GAME_PAUSE) {
 			hideCount();
 		}
 	}
@@ -68,6 +68,6 @@ public class WindowCount : MonoBehaviour {
 		GameObject uiContainer = GameObject.Find("downContainer");
 		HPShower hp = uiContainer.GetComponent ("HPShower") as HPShower;
 		hp.enableBtns (true);
-		GameConfig.gameStatu = 1;
+		GameConfig.gameStatu = GameStatuEnum.GAME_PLAY;
 	}
 }

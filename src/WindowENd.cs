@@ -17,8 +17,8 @@ public class WindowENd : MonoBehaviour {
 	/// </summary>
 	void OnApplicationPause()
 	{
-		if (GameConfig.gameStatu == 1) {
-			GameConfig.gameStatu = 2;
+		if (GameConfig.gameStatu == GameStatuEnum.GAME_PLAY) {
+			GameConfig.gameStatu = GameStatuEnum.GAME_PAUSE;
 			WindowCount.instance.hideCount();
 			pannelPause.SetActive (true);
 			pannelPause.SendMessage("showPannel");
@@ -28,16 +28,16 @@ public class WindowENd : MonoBehaviour {
 	void Update () {
 		// Status 4 shows the win panel and status 3 the fail panel; the activeSelf checks keep
 		// each from being reopened every frame.
-		if ((GameConfig.gameStatu == 4) && (!pannelWIn.activeSelf)) {
+		if ((GameConfig.gameStatu == GameStatuEnum.GAME_WIN) && (!pannelWIn.activeSelf)) {
 			ContainerMove.getInstance ().stopRend ();
 			pannelWIn.SetActive(true);
 		}
 
-		if ((GameConfig.gameStatu == 3) && (!pannelFail.activeSelf)) {
+		if ((GameConfig.gameStatu == GameStatuEnum.GAME_FAIL) && (!pannelFail.activeSelf)) {
 			ContainerMove.getInstance().stopRend();
 			pannelFail.SetActive(true);
 		}
-		if ((GameConfig.gameStatu == 2) && (GameConfig.isShowPause) && (!pannelPause.activeSelf)) {
+		if ((GameConfig.gameStatu == GameStatuEnum.GAME_PAUSE) && (GameConfig.isShowPause) && (!pannelPause.activeSelf)) {
 			// isShowPause is cleared so the pause panel is requested only once; when debugType is
 			// 1, play stops with no panel shown.
 			GameConfig.isShowPause = false;

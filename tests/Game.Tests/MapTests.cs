@@ -27,7 +27,7 @@ public class MapTests {
 	/// <summary>From a level in play, the win with the given hearts (gameStatu 4, as the win movie's end sets it), then Continue to the map.</summary>
 	static void winTo(int hearts) {
 		CharactorDATA.heartNum = hearts;
-		GameConfig.gameStatu = 4;
+		GameConfig.gameStatu = GameStatuEnum.GAME_WIN;
 		Assert.True(Play.until(() => Host.click("containueBtn"), 10));
 		Assert.True(Play.until(() => GameObject.Find("windowLevel(Clone)") != null, 10));
 		Host.step();

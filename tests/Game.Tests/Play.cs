@@ -43,9 +43,9 @@ public static class Play {
 	/// </summary>
 	public static void toPlay() {
 		Assert.True(until(() => {
-			if (GameConfig.gameStatu == 1) return true;
+			if (GameConfig.gameStatu == GameStatuEnum.GAME_PLAY) return true;
 			if (!Host.click("btnGo")) Host.click("btnMainGame");
-			return GameConfig.gameStatu == 1;
+			return GameConfig.gameStatu == GameStatuEnum.GAME_PLAY;
 		}, 20));
 	}
 

@@ -42,13 +42,13 @@ public class PlayTests {
 		Play.toMain();
 		Play.enterLevel(1);
 		Assert.True(Play.until(() => active("guide1(Clone)"), 3));
-		Assert.Equal(2, GameConfig.gameStatu);
+		Assert.Equal(GameStatuEnum.GAME_PAUSE, GameConfig.gameStatu);
 		Assert.True(Host.click("btnGo"));
 		// Skills still locked: no shop, the countdown runs and its clip event doGo starts play.
 		Assert.False(active("windowShop"));
 		Assert.True(active("mov"));
-		Assert.Equal(2, GameConfig.gameStatu);
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.Equal(GameStatuEnum.GAME_PAUSE, GameConfig.gameStatu);
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 		Assert.False(active("mov"));
 		Assert.True((GameObject.Find("btnPause").GetComponent("ButtonBase") as ButtonBase).btnEnable);
 	}
@@ -72,7 +72,7 @@ public class PlayTests {
 		Assert.True(Play.until(() => active("windowShop"), 1));
 		Assert.False(active("mov"));
 		Assert.True(Host.click("btnMainGame"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 
 		// Level 5 has no guide: the shop opens by itself, and its btnMainGame counts down.
 		toLevel5();
@@ -82,14 +82,14 @@ public class PlayTests {
 		Assert.Equal(5, ScenceData.instance.currentLevelIndex);
 		Assert.True(Host.click("btnMainGame"));
 		Assert.True(active("mov"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 
 		// With skills locked the countdown starts at once.
 		PlayerPrefs.SetInt("newHand4", 0);
 		toLevel5();
 		Assert.False(active("windowShop"));
 		Assert.True(active("mov"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 	}
 
 	[Fact]
@@ -118,7 +118,7 @@ public class PlayTests {
 		Assert.True(Play.until(() => active("animationWin(Clone)"), 3));
 		Assert.False(active("player(Clone)"));
 		Assert.True(Play.until(() => active("pannelWin"), 3));
-		Assert.Equal(4, GameConfig.gameStatu);
+		Assert.Equal(GameStatuEnum.GAME_WIN, GameConfig.gameStatu);
 		Assert.Equal(2, PlayerPerfsData.getLevelStars(1));
 		Assert.Equal(8, PlayerPerfsData.getLevelStars(2));
 		Assert.Equal(1, GameConfig.showUpdateStars);
@@ -139,7 +139,7 @@ public class PlayTests {
 		Assert.True(fallUntil(() => active("animationFail(Clone)")));
 		Assert.Equal(0, CharactorDATA.heartNum);
 		Assert.True(Play.until(() => active("pannelFail"), 3));
-		Assert.Equal(3, GameConfig.gameStatu);
+		Assert.Equal(GameStatuEnum.GAME_FAIL, GameConfig.gameStatu);
 		Assert.Equal(1, PlayerPrefs.GetInt("lossCount", 0));
 		Assert.True(Play.until(() => Host.click("replayBtn"), 2));
 		Assert.True(Play.until(() => active("player(Clone)") && !GameConfig.isProgress, 10));
@@ -153,7 +153,7 @@ public class PlayTests {
 		Assert.True(Host.click("btnPause"));
 		// A press on the button is no jump.
 		Assert.NotEqual(MovieEgg.EggMOVEnum.pre, egg.eggMovie.statue);
-		Assert.Equal(2, GameConfig.gameStatu);
+		Assert.Equal(GameStatuEnum.GAME_PAUSE, GameConfig.gameStatu);
 		Assert.True(Play.until(() => active("pannelPause"), 1));
 		Assert.True(active("soundBtn"));
 		Assert.True(Play.until(() => Host.click("soundBtn"), 1));
@@ -163,15 +163,15 @@ public class PlayTests {
 		Assert.True(Host.click("playBtn"));
 		Assert.False(active("pannelPause"));
 		Assert.True(active("mov"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 
 		// The app sent to the background, then the guide book, whose close counts down again.
 		Host.pause();
-		Assert.Equal(2, GameConfig.gameStatu);
+		Assert.Equal(GameStatuEnum.GAME_PAUSE, GameConfig.gameStatu);
 		Assert.True(active("pannelPause"));
 		Assert.True(Play.until(() => Host.click("bookBtn"), 1));
 		Assert.True(Play.until(() => Host.click("btnGo"), 1));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 3));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 3));
 
 		Host.pause();
 		Assert.True(Play.until(() => Host.click("lisBtn"), 1));

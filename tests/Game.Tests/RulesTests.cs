@@ -14,7 +14,7 @@ public class RulesTests {
 	/// <summary>From play, the win as the win movie ends it (gameStatu 4), with the given hearts left.</summary>
 	static void win(int hearts) {
 		CharactorDATA.heartNum = hearts;
-		GameConfig.gameStatu = 4;
+		GameConfig.gameStatu = GameStatuEnum.GAME_WIN;
 		Assert.True(Play.until(() => GameObject.Find("containueBtn") != null, 10));
 	}
 

@@ -51,7 +51,7 @@ public class ShopTests {
 		Assert.Equal("2", text("btnSkill", "skillNum"));
 
 		click("btnMainGame");
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 5));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 5));
 		click("btnSkill");
 		Assert.Equal(1, PlayerPerfsData.getItemNum(1));
 		Assert.Equal("1", text("btnSkill", "skillNum"));
@@ -156,7 +156,7 @@ public class ShopTests {
 		toShop(0, 0);
 		PlayerPerfsData.setItemNum(0, 0);
 		click("btnMainGame");
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 5));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 5));
 		click("btnSkill");                            // rocket equipped, none left
 		Assert.Null(BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.Rokice));
 		Assert.Equal(0, PlayerPerfsData.getItemNum(0));

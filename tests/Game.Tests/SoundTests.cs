@@ -59,7 +59,7 @@ public class SoundTests {
 		Assert.True(GameObject.Find("soundBtn2") != null && GameObject.Find("soundBtn") == null);
 		int played = SoundEffctManager.instance.playedSounds.Count;
 		Host.click("playBtn");
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 5));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 5));
 		Host.tap(300, 440);                                              // the charge and landing sounds
 		Assert.True(Play.until(() => Play.egg().moveStatu != 0, 1));
 		Host.wait(1);
@@ -121,7 +121,7 @@ public class SoundTests {
 			Assert.Equal(level != 4, GameObject.Find("mov") != null);
 		}
 		Assert.True(Host.click("btnMainGame"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 5));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 5));
 		Host.pause();
 		Assert.True(Play.until(() => Host.click("bookBtn"), 2));
 		for (int k = 0; k < 4; k++) {
@@ -132,7 +132,7 @@ public class SoundTests {
 		Host.step();
 		Assert.Null(GameObject.Find("guide1(Clone)"));
 		Assert.NotNull(GameObject.Find("mov"));
-		Assert.True(Play.until(() => GameConfig.gameStatu == 1, 5));
+		Assert.True(Play.until(() => GameConfig.gameStatu == GameStatuEnum.GAME_PLAY, 5));
 	}
 
 	/// <summary>
