@@ -32,19 +32,19 @@ public class LevelBtn : BtnBase
         // Stars are read at levelIndex - 1, so the lookup is one-based to zero-based.
         int starNum = PlayerPerfsData.getLevelStars(this.levelIndex - 1);
         // A stored 9 is turned into 8 here, so the case 9 branch below never runs.
-        if (starNum == 9)
+        if (starNum == PlayerPerfsData.LEVEL_LOCKED)
         {
-            starNum = 8;
+            starNum = PlayerPerfsData.LEVEL_OPEN;
         }
 
         GameObject labelObj = this.transform.GetChild(0).FindChild("Label").gameObject;
         switch (starNum)
         {
-            case 9:
+            case PlayerPerfsData.LEVEL_LOCKED:
                 this.ty = TextureEnum.IMGLink.levelBtn;
                 labelObj.SetActive(false);
                 break;
-            case 8:
+            case PlayerPerfsData.LEVEL_OPEN:
                 // Both of these branches shift the button down 10 units on every call, so calling
                 // initParams again moves it further each time.
                 this.transform.localPosition = new Vector3(this.transform.localPosition.x, this.transform.localPosition.y - 10f, this.transform.localPosition.z);
@@ -82,7 +82,7 @@ public class LevelBtn : BtnBase
     {
         int starNum = PlayerPerfsData.getLevelStars(this.levelIndex - 1);
         // -1 or 9 means the level is not playable, and the click is swallowed.
-        if (starNum == -1 || starNum == 9)
+        if (starNum == -1 || starNum == PlayerPerfsData.LEVEL_LOCKED)
         {
             print("star not ope");
             return;

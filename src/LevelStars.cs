@@ -18,9 +18,9 @@ public class LevelStars : MonoBehaviour
     public void showStars(int idx)
     {
         // Unearned stars are still shown, tinted gray. A value of 9 grays all three.
-        this.showStar(0, idx > 0 && idx != 9);
-        this.showStar(1, idx > 1 && idx != 9);
-        this.showStar(2, idx > 2 && idx != 9);
+        this.showStar(0, idx > 0 && idx != PlayerPerfsData.LEVEL_LOCKED);
+        this.showStar(1, idx > 1 && idx != PlayerPerfsData.LEVEL_LOCKED);
+        this.showStar(2, idx > 2 && idx != PlayerPerfsData.LEVEL_LOCKED);
     }
 
     public void initStars()

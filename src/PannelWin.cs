@@ -136,7 +136,7 @@ public class PannelWin : BasePannel
             GameConfig.showType = 1;
             // Below level 40 (and not in debug), Continue advances the level and returns to level
             // select. From level 40 on, it opens the pianwei panel.
-            if (ScenceData.instance.currentLevelIndex < 40 && GameConfig.debugType == 0)
+            if (ScenceData.instance.currentLevelIndex < PlayerPerfsData.LEVEL_COUNT && GameConfig.debugType == 0)
             {
                 ScenceData.instance.currentLevelIndex++;
                 WindowManager.WinManager.startPopPannel(WindowManager.winEnum.level);
@@ -162,7 +162,7 @@ public class PannelWin : BasePannel
 
     private void onPlayNext()
     {
-        if (this._isActive && ScenceData.instance.currentLevelIndex + 1 < 40)
+        if (this._isActive && ScenceData.instance.currentLevelIndex + 1 < PlayerPerfsData.LEVEL_COUNT)
         {
             this._isActive = false;
             ScenceData.instance.currentLevelIndex = ScenceData.instance.currentLevelIndex + 1;

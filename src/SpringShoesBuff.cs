@@ -20,7 +20,7 @@ public class SpringShoesBuff : Bufferbase {
 			
 			EggController egg=getPlayer().GetComponent("EggController") as EggController;	
 			egg.isSpring=true;
-			if(egg.moveStatu==0){
+			if(egg.moveStatu==EggController.STATUE_STAND){
 				// If moveStatu is 0 (the player is standing), a jump is started at 1.5 times
 				// normal speed.
 				float speed=CharactorDATA.speedNum*1.5f;	
