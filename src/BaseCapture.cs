@@ -38,7 +38,7 @@ public class BaseCapture : MonoBehaviour
     /// Starting angle of -90 degrees in radians, so circle motion starts at the bottom of the
     /// circle, directly below centerPoint.
     /// </summary>
-    private float agl = (float)((-90) * Mathf.PI / 180);
+    private float agl = (-90) * Mathf.PI / 180;
 
 
     public bool isInScence = true;

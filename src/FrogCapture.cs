@@ -67,7 +67,7 @@ public class FrogCapture : BaseCapture
     protected override void onUnfreeze()
     {
         base.onUnfreeze();
-        ((this.animation1.gameObject.GetComponent<MovieFrogItem>()) as MovieFrogItem).reset();
-        (this.animation2.gameObject.GetComponent<MovieFrog>() as MovieFrog).reset();
+        this.animation1.gameObject.GetComponent<MovieFrogItem>().reset();
+        this.animation2.gameObject.GetComponent<MovieFrog>().reset();
     }
 }

@@ -57,7 +57,7 @@ public class LevelBtn : BtnBase
                 this.ty = TextureEnum.IMGLink.levelBtn2;
                 GameObject pre = ((GameObject)Resources.Load("pre/levelStars"));
                 this.starsContainer = ((GameObject)UnityEngine.Object.Instantiate(pre));
-                this.starsContainer.transform.parent = this.transform.FindChild("Animation").transform;
+                this.starsContainer.transform.parent = this.transform.FindChild("Animation");
                 this.starsContainer.transform.localPosition = Vector3.zero;
                 this.starsContainer.transform.localScale = new Vector3(1f, 1f, 1f);
                 this.starsContainer.layer = this.gameObject.layer;

@@ -72,7 +72,7 @@ public class LevelContainer : BasePannel {
 		isShow=false;
 		// Relies on an object named "mainUI" in the scene, which GameObject.Find requires to be
 		// active.
-		GameObject mainTool=GameObject.Find("mainUI").gameObject; 
+		GameObject mainTool=GameObject.Find("mainUI"); 
 		mainTool.SendMessage("showPannel");
 	}
 	public override void hidePannel(){

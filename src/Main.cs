@@ -58,7 +58,7 @@ public class Main : MonoBehaviour{
 		if(ents!=null){
 			/**开始创建UI**/
 			createLoad();
-			LoadPannel lp=GameObject.Find("loadUI").gameObject.GetComponent("LoadPannel") as LoadPannel;
+			LoadPannel lp=GameObject.Find("loadUI").GetComponent("LoadPannel") as LoadPannel;
 			
 			lp.prepareLoadLevelData(ents);
 		}

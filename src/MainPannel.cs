@@ -16,7 +16,7 @@ public class MainPannel : BasePannel {
 		// Centres the logo between 800 and the screen top. For a height of 960 it sits at 880.
 		float tph=(GameConfig.screenHeight+800)*0.5f;
 		Vector3 nvv=new Vector3(0,tph,-3);
-		transform.Find("items").Find("logo").transform.localPosition=nvv;
+		transform.Find("items").Find("logo").localPosition=nvv;
 	}
 	private void addMainBtns(){
 		addBtn2("btn1Start","onStart");
@@ -57,7 +57,7 @@ public class MainPannel : BasePannel {
 		_isActive=true;
 		resetMain();
 		EventManager.instance.sendMessage(new Eventt(EventEnum.HIDE_LOAD_PANNEL));
-		GameObject levelTool=GameObject.Find("levelUI").gameObject; 
+		GameObject levelTool=GameObject.Find("levelUI"); 
 		levelTool.SendMessage("doHide");
 		
 	}

@@ -83,12 +83,12 @@ public class WindowMainShouYe : MonoBehaviour {
 		curretTime = Time.time;
 		showType = 0;
 		isWait = true;
-		((GameObject)Ji1.transform.Find ("Ji001").gameObject).SetActive(true);
-		((GameObject)Ji1.transform.Find ("Ji002").gameObject).SetActive(false);
-		((GameObject)Ji2.transform.Find ("Ji2001").gameObject).SetActive(true);
-		((GameObject)Ji2.transform.Find ("Ji2002").gameObject).SetActive(false);
-		((GameObject)Ji3.transform.Find ("Ji3001").gameObject).SetActive(true);
-		((GameObject)Ji3.transform.Find ("Ji3002").gameObject).SetActive(false);
+		Ji1.transform.Find ("Ji001").gameObject.SetActive(true);
+		Ji1.transform.Find ("Ji002").gameObject.SetActive(false);
+		Ji2.transform.Find ("Ji2001").gameObject.SetActive(true);
+		Ji2.transform.Find ("Ji2002").gameObject.SetActive(false);
+		Ji3.transform.Find ("Ji3001").gameObject.SetActive(true);
+		Ji3.transform.Find ("Ji3002").gameObject.SetActive(false);
 		JiWoAndJiDan.SetActive (true);
 		((Animator)JiWoAndJiDan.GetComponent ("Animator")).speed = 0;
 		
@@ -97,7 +97,7 @@ public class WindowMainShouYe : MonoBehaviour {
 	private void startAction1(){
 		waitTime = 0.5f;
 		((Animator)JiWoAndJiDan.GetComponent ("Animator")).speed = 1;
-		((GameObject)Ji1.transform.Find ("GTH").gameObject).SetActive(true);
+		Ji1.transform.Find ("GTH").gameObject.SetActive(true);
 	}
 	
 	private void startAction2(){
@@ -108,8 +108,8 @@ public class WindowMainShouYe : MonoBehaviour {
 	}
 	
 	private void startAction3(){
-		((GameObject)Ji2.transform.Find ("GTH").gameObject).SetActive(true);
-		((GameObject)Ji3.transform.Find ("GTH").gameObject).SetActive(true);
+		Ji2.transform.Find ("GTH").gameObject.SetActive(true);
+		Ji3.transform.Find ("GTH").gameObject.SetActive(true);
 		JiWoAndJiDan001.SetActive(true);
 		JiWoAndJiDan.SetActive(false);
 	}
@@ -130,13 +130,13 @@ public class WindowMainShouYe : MonoBehaviour {
 	private void onShowFly(){
 		JiWoAndJiDan002.SetActive(true);
 		JiWoAndJiDan001.SetActive(false);
-		((GameObject)Ji3.transform.Find ("GTH").gameObject).SetActive(false);
-		((GameObject)Ji1.transform.Find ("Ji001").gameObject).SetActive(false);
-		((GameObject)Ji1.transform.Find ("Ji002").gameObject).SetActive(true);
-		((GameObject)Ji2.transform.Find ("Ji2001").gameObject).SetActive(false);
-		((GameObject)Ji2.transform.Find ("Ji2002").gameObject).SetActive(true);
-		((GameObject)Ji3.transform.Find ("Ji3001").gameObject).SetActive(false);
-		((GameObject)Ji3.transform.Find ("Ji3002").gameObject).SetActive(true);
+		Ji3.transform.Find ("GTH").gameObject.SetActive(false);
+		Ji1.transform.Find ("Ji001").gameObject.SetActive(false);
+		Ji1.transform.Find ("Ji002").gameObject.SetActive(true);
+		Ji2.transform.Find ("Ji2001").gameObject.SetActive(false);
+		Ji2.transform.Find ("Ji2002").gameObject.SetActive(true);
+		Ji3.transform.Find ("Ji3001").gameObject.SetActive(false);
+		Ji3.transform.Find ("Ji3002").gameObject.SetActive(true);
 		
 		isWait = true;
 		curretTime = Time.time;
@@ -144,8 +144,8 @@ public class WindowMainShouYe : MonoBehaviour {
 	}
 	
 	private void startAction4(){
-		((GameObject)Ji1.transform.Find ("GTH").gameObject).SetActive(true);
-		((GameObject)Ji2.transform.Find ("GTH").gameObject).SetActive(true);
+		Ji1.transform.Find ("GTH").gameObject.SetActive(true);
+		Ji2.transform.Find ("GTH").gameObject.SetActive(true);
 		((Animator)Ji1.transform.Find ("Ji002").GetComponent("Animator")).Play("Ji003", -1, 0);
 		((Animator)Ji2.transform.Find ("Ji2002").GetComponent("Animator")).Play("Ji2-003", -1, 0);
 		((Animator)Ji3.transform.Find ("Ji3002").GetComponent("Animator")).Play("Ji3-003", -1, 0);

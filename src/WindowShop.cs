@@ -76,7 +76,7 @@ public class WindowShop : WindowBase {
 	//关闭商店购买
 	public void closeBuy(){
 		MainPopUpSys.instance.showBack (100);
-		((GameObject)transform.Find ("buyUI").gameObject).SetActive (false);
+		transform.Find ("buyUI").gameObject.SetActive (false);
 		enableBtns (true);
 		transform.Find ("shopUI").BroadcastMessage ("enableBtns", true);
 	}

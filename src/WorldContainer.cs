@@ -196,12 +196,12 @@ public class WorldContainer : MonoBehaviour
             {
                 if (py > 0f && py < GameConfig.screenHeight)
                 {
-                    btn.gameObject.SetActive(true);
+                    btn.SetActive(true);
                     continue;
                 }
             }
 
-            btn.gameObject.SetActive(false);
+            btn.SetActive(false);
         }
     }
 
