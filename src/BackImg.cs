@@ -11,9 +11,9 @@ public class BackImg : MonoBehaviour {
 		backIndex = idx;
 		string urlBKm = "scences/scence"+(ScenceData.instance.currentScenceIndex+1)+"/bk"+(idx+1);
 		Texture2D img = IMGData.instance.getTexture (urlBKm);
-		SpriteRenderer rrr  = this.GetComponent ("SpriteRenderer") as SpriteRenderer;
+		SpriteRenderer sr  = this.GetComponent ("SpriteRenderer") as SpriteRenderer;
 		// Pivot at bottom left and one pixel per unit, so hh equals the height in world units.
-		rrr.sprite = Sprite.Create (img, new Rect (0, 0, img.width, img.height), new Vector2 (0, 0), 1);
+		sr.sprite = Sprite.Create (img, new Rect (0, 0, img.width, img.height), new Vector2 (0, 0), 1);
 		hh = img.height;
 	}
 	void Update () {

@@ -39,7 +39,7 @@ public class EggController : MonoBehaviour
 			ySpeed=value;
 		}
 	}
-	public float viticalSpeed{
+	public float horizontalSpeed{
 		get{
 			return xSpeed;
 		}set{
@@ -244,8 +244,7 @@ public class EggController : MonoBehaviour
 		/**空气速度**/
 		
 		if(Mathf.Abs(xSpeed)<600){
-			float diss = GameConfig.windNum * Time.deltaTime;
-			xSpeed += diss;
+			xSpeed += GameConfig.windNum * Time.deltaTime;
 		}
 		
 		// Each frame horizontal speed is multiplied by 0.98 while it is above 3, e.g. 600 becomes
@@ -285,7 +284,7 @@ public class EggController : MonoBehaviour
 				}
 				
 				if(xSpeed<0){
-					viticalSpeed=-xSpeed;
+					horizontalSpeed=-xSpeed;
 				}
 				
 				/**无风*/
@@ -326,7 +325,7 @@ public class EggController : MonoBehaviour
 				}
 				
 				if(xSpeed>0){
-					viticalSpeed=-xSpeed;
+					horizontalSpeed=-xSpeed;
 				}
 				/**无风*/
 				if(!checkWin() && addspeed){
@@ -358,10 +357,10 @@ public class EggController : MonoBehaviour
 	
 	
 	private bool checkWin(){
-		float diddd=Mathf.Abs(GameConfig.windNum * Time.deltaTime*10);
+		float windLimit=Mathf.Abs(GameConfig.windNum * Time.deltaTime*10);
 		// The threshold is ten frames of wind; a speed of exactly zero is never changed.
-		if(Mathf.Abs(xSpeed)<=diddd  && xSpeed!=0){
-			viticalSpeed=diddd*xSpeed/Mathf.Abs(xSpeed);
+		if(Mathf.Abs(xSpeed)<=windLimit  && xSpeed!=0){
+			horizontalSpeed=windLimit*xSpeed/Mathf.Abs(xSpeed);
 			return true;
 		}
 		return false;
@@ -380,10 +379,10 @@ public class EggController : MonoBehaviour
 			Transform captureTF=tf.Find("floor");
 			foreach ( Transform ontf in captureTF ){
 
-				float ppown=ontf.transform.position.y;
+				float floorY=ontf.transform.position.y;
 				// Collects floors below the character's feet (bottomY under its origin);
 				// checkStand then accepts one once its top rises above the feet.
-				if(ppown<=transform.position.y-bottomY){
+				if(floorY<=transform.position.y-bottomY){
 					passCaptrues.Add(ontf);
 				}
 				
@@ -418,13 +417,13 @@ public class EggController : MonoBehaviour
 		// The highest floor reached is recorded, capped at levelTopY when that is set; a value of
 		// 0 turns off the cap.
 		if(GameConfig.charactorYPosition<tf.position.y){
-			float tckss=tf.position.y;
+			float topY=tf.position.y;
 			if(GameConfig.levelTopY!=0){
 				if(tf.position.y>GameConfig.levelTopY){
-					tckss=GameConfig.levelTopY;
+					topY=GameConfig.levelTopY;
 				}
 			}
-			GameConfig.charactorYPosition=tckss;
+			GameConfig.charactorYPosition=topY;
 		}
 		
 		ContainerMove.getInstance().showType=0;
@@ -469,7 +468,7 @@ public class EggController : MonoBehaviour
 				
 				// Relaunch from the bottom with a random horizontal speed between -bottomXSpeedNum
 				// and +bottomXSpeedNum.
-				viticalSpeed=GameConfig.bottomXSpeedNum*UnityEngine.Random.Range(-1f,1f);
+				horizontalSpeed=GameConfig.bottomXSpeedNum*UnityEngine.Random.Range(-1f,1f);
 				ySpeed=CharactorDATA.bottomSpeedNum;
 				_moveStatu=STATUE_UP;
 				float resultAgl2=Mathf.Atan2(ySpeed,xSpeed);
@@ -516,18 +515,17 @@ public class EggController : MonoBehaviour
 		if(_moveStatu!=STATUE_STAND && PlayerPerfsData.getJumpLock()){
 			return ;
 		}
-		Vector3 vvvvv=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		Vector3 worldPoint=Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-		testInstance.transform.position=new Vector3(vvvvv.x,vvvvv.y,0);
+		testInstance.transform.position=new Vector3(worldPoint.x,worldPoint.y,0);
 		
 		MovieTest mt=testInstance.transform.GetChild(0).GetComponent("MovieTest") as MovieTest;
 		mt.play();
 		Vector3 clp=testInstance.transform.position;
-		// The names are swapped: x holds the vertical difference, so Atan2(x,y) gives the angle
-		// from the character to the tap point.
-		float x=clp.y-transform.position.y;
-		float y=clp.x-transform.position.x;
-		float endAgl=Mathf.Atan2(x,y);
+		// Atan2(dy,dx) gives the angle from the character to the tap point.
+		float dy=clp.y-transform.position.y;
+		float dx=clp.x-transform.position.x;
+		float endAgl=Mathf.Atan2(dy,dx);
 		
 		if(_moveStatu==STATUE_STAND)
 		{
@@ -557,9 +555,9 @@ public class EggController : MonoBehaviour
 	}
 	/**开始轰炸**/
 	protected void airJump(){
-		float x=_savePoint.y-transform.position.y;
-		float y=_savePoint.x-transform.position.x;
-		float resultAgl=Mathf.Atan2(x,y);
+		float dy=_savePoint.y-transform.position.y;
+		float dx=_savePoint.x-transform.position.x;
+		float resultAgl=Mathf.Atan2(dy,dx);
 
 		anima.gotoAndPlay(MovieEgg.EggMOVEnum.air2);
 		SoundEffctManager.instance.playEffectSound(3);
@@ -572,9 +570,9 @@ public class EggController : MonoBehaviour
 	public void onMovieJump(){
 		uptype=1;
 		Vector3 clp=testInstance.transform.position;
-		float x=clp.y-transform.position.y;
-		float y=clp.x-transform.position.x;
-		float resultAgl=Mathf.Atan2(x,y);
+		float dy=clp.y-transform.position.y;
+		float dx=clp.x-transform.position.x;
+		float resultAgl=Mathf.Atan2(dy,dx);
 		// Only launches from the ground pass true, so ground launches make the launch effect and
 		// air jumps do not.
 		onMove(CharactorDATA.speedNum,resultAgl,true);
@@ -629,9 +627,9 @@ public class EggController : MonoBehaviour
 		
 		/**茶水粘度 */
 		if(isStick && _moveStatu==STATUE_STAND){
-			float adgss=0.7f;
-			ySpeed=ySpeed*adgss;
-			xSpeed=xSpeed*adgss;
+			float stickFactor=0.7f;
+			ySpeed=ySpeed*stickFactor;
+			xSpeed=xSpeed*stickFactor;
 		}
 		
 		//协议方向系数

@@ -77,16 +77,16 @@ public class MonsterCpture : BaseCapture
             if (chkD.x == -1)
             {
                 v.x = rct.x;
-                if (pc.viticalSpeed > 0)
+                if (pc.horizontalSpeed > 0)
                 {
-                    pc.viticalSpeed = -5;
+                    pc.horizontalSpeed = -5;
                 }
             }
             if (chkD.x == 1)
             {
-                if (pc.viticalSpeed < 0)
+                if (pc.horizontalSpeed < 0)
                 {
-                    pc.viticalSpeed = 5;
+                    pc.horizontalSpeed = 5;
                 }
                 v.x = rct.x + rct.width;
             }

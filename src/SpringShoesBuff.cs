@@ -36,8 +36,8 @@ public class SpringShoesBuff : Bufferbase {
 		float acceli=Input.acceleration.x;		
 		this.xSpeed=acceli*1200;
 		EggController egg=getPlayer().GetComponent("EggController") as EggController;	
-		// Tilt sets horizontal speed through viticalSpeed every frame.
-		egg.viticalSpeed=xSpeed;
+		// Tilt sets horizontal speed through horizontalSpeed every frame.
+		egg.horizontalSpeed=xSpeed;
 
 	}
 	

@@ -167,7 +167,7 @@ public class LevelTests {
 		EggController egg = Play.egg();
 		// tanSpeed 1400 (config floor speed) after a frame or two of gravity, straight up from the pad.
 		Assert.InRange(egg.upSpeed, 1300, 1400);
-		Assert.InRange(egg.viticalSpeed, -1, 1);
+		Assert.InRange(egg.horizontalSpeed, -1, 1);
 		Assert.Equal(EggController.STATUE_UP, egg.moveStatu);
 		Assert.True(Play.until(() => Play.egg().transform.position.y > 700, 2));
 	}
@@ -244,10 +244,10 @@ public class LevelTests {
 			play("<item subType=\"" + ram + "\" x=\"0\" y=\"-180\" minX=\"" + (ram == "HitCapture" ? 0 : 150) + "\" maxX=\"450\" time=\"0.5\"/>");
 			Assert.True(standsOn("Capture0_0"));
 			int dir = ram == "HitCapture" ? 1 : -1;
-			Assert.True(Play.until(() => Play.egg().viticalSpeed * dir > 500, 3));
+			Assert.True(Play.until(() => Play.egg().horizontalSpeed * dir > 500, 3));
 			EggController egg = Play.egg();
 			// Pushed out past the tip at the strike speed 600 + 300, and up at 300.
-			Assert.InRange(egg.viticalSpeed * dir, 800, 900);
+			Assert.InRange(egg.horizontalSpeed * dir, 800, 900);
 			Assert.InRange(egg.upSpeed, 200, 300);
 			Assert.True(dir * (egg.transform.position.x - capture(ram).transform.position.x) >= 25);
 		}
@@ -264,7 +264,7 @@ public class LevelTests {
 		Assert.Equal(-1, egg.xDirectionFix);
 		Host.tap(egg.transform.position.x + 200, egg.transform.position.y + 300);
 		Assert.True(Play.until(() => egg.moveStatu == EggController.STATUE_UP, 2));
-		Assert.True(egg.viticalSpeed < -100);
+		Assert.True(egg.horizontalSpeed < -100);
 	}
 
 	[Fact]
@@ -277,7 +277,7 @@ public class LevelTests {
 		Assert.True(Play.until(() => CharactorDATA.heartNum == 2, 1));
 		Assert.Null(GameObject.Find("arrow(Clone)"));
 		Assert.Equal(EggController.STATUE_UP, Play.egg().moveStatu);
-		Assert.True(Play.egg().viticalSpeed < 0);
+		Assert.True(Play.egg().horizontalSpeed < 0);
 	}
 
 	[Fact]

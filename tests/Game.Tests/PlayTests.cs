@@ -103,7 +103,7 @@ public class PlayTests {
 		// Launched toward the tap: speedNum along the angle across, the fixed speedNum up (isFixUpSpeed);
 		// one frame of damping has passed.
 		float a = Mathf.Atan2(440 - at.y, 250 - at.x);
-		Assert.Equal(CharactorDATA.speedNum * Mathf.Cos(a) * 0.98f, egg.viticalSpeed, 1);
+		Assert.Equal(CharactorDATA.speedNum * Mathf.Cos(a) * 0.98f, egg.horizontalSpeed, 1);
 		Assert.Equal(CharactorDATA.speedNum, GameConfig.ySpeed);
 		Assert.True(landed(egg));
 		Assert.Equal(288f, egg.getStand().transform.position.y);
@@ -186,7 +186,7 @@ public class PlayTests {
 		Assert.True(launched(egg));
 		Host.tap(600, egg.transform.position.y + 100);
 		Assert.Equal(1, egg.uptype);
-		Assert.True(egg.viticalSpeed < 0);
+		Assert.True(egg.horizontalSpeed < 0);
 		Assert.True(landed(egg));
 
 		PlayerPerfsData.setNewHandType(2);
@@ -194,10 +194,10 @@ public class PlayTests {
 		Assert.True(launched(egg));
 		Host.tap(600, egg.transform.position.y + 100);
 		Assert.Equal(2, egg.uptype);
-		Assert.True(egg.viticalSpeed > 0);
+		Assert.True(egg.horizontalSpeed > 0);
 		// A third launch waits for the next landing.
 		Host.tap(0, egg.transform.position.y + 100);
-		Assert.True(egg.viticalSpeed > 0);
+		Assert.True(egg.horizontalSpeed > 0);
 		Assert.True(landed(egg));
 		Assert.Equal(0, egg.uptype);
 	}
@@ -207,7 +207,7 @@ public class PlayTests {
 		EggController egg = play();
 		Host.tap(600, 443);
 		Assert.True(launched(egg));
-		Assert.True(Play.until(() => egg.viticalSpeed < 0, 2));
+		Assert.True(Play.until(() => egg.horizontalSpeed < 0, 2));
 		Assert.Equal(550f, egg.transform.position.x);
 		Assert.Equal(CharactorDATA.crushNum, egg.upSpeed);
 		Assert.Equal(EggController.STATUE_UP, egg.moveStatu);

@@ -184,7 +184,7 @@ public class ShopTests {
 		Host.tap(600, egg.transform.position.y + 100);
 		Host.tap(0, egg.transform.position.y + 100);
 		Assert.Equal(3, egg.uptype);
-		Assert.True(egg.viticalSpeed < 0);
+		Assert.True(egg.horizontalSpeed < 0);
 		Assert.True(Play.until(() => BufferManager.manager.getBuffer(BufferManager.BUFFER_TYPE.ThireJump) == null, 12));
 		Assert.Equal(2, egg.maxUpType);
 	}
