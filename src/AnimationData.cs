@@ -16,10 +16,10 @@ public class AnimationData {
 		}
 	}
 	/// <summary>
-	/// Despite the name this returns the animator controller at path (a typed load, since the same
-	/// path may also hold a texture), or null.
+	/// The animator controller at path (a typed load, since the same path may also hold a texture),
+	/// or null.
 	/// </summary>
-	public RuntimeAnimatorController getTexture(string path){
+	public RuntimeAnimatorController getController(string path){
 		return Resources.Load(path,typeof(RuntimeAnimatorController)) as RuntimeAnimatorController;
 	}
 }

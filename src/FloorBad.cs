@@ -25,12 +25,12 @@ public class FloorBad : BaseCapture
 
     protected override void resetView(string subType)
     {
-        string textureName = animationPath + subType;
+        string controllerPath = animationPath + subType;
        
-        RuntimeAnimatorController texture = AnimationData.instance.getTexture(textureName);
+        RuntimeAnimatorController controller = AnimationData.instance.getController(controllerPath);
 
         animation1 = this.transform.GetChild(0).GetChild(0).GetComponent("Animator") as Animator;
-        animation1.runtimeAnimatorController = texture;
+        animation1.runtimeAnimatorController = controller;
         currentAnimationSpeed1 = 0;
         setAnimationSpeed();
 

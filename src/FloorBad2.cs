@@ -17,11 +17,11 @@ public class FloorBad2 : BaseCapture
 
     protected override void resetView(string subType)
     {
-        string textureName = animationPath + subType;
-        RuntimeAnimatorController texture = AnimationData.instance.getTexture(textureName);
+        string controllerPath = animationPath + subType;
+        RuntimeAnimatorController controller = AnimationData.instance.getController(controllerPath);
 
         animation1 = this.transform.GetChild(0).GetComponent("Animator") as Animator;
-        animation1.runtimeAnimatorController = texture;
+        animation1.runtimeAnimatorController = controller;
         // Starts the clip at its first frame and then stops it with speed 0, so it shows the
         // unbroken pose.
         animation1.Play("floorbad",-1,0);

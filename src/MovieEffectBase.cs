@@ -7,7 +7,7 @@ public class MovieEffectBase : MonoBehaviour{
 	}
 
 	public void initView(string txtFile){
-		RuntimeAnimatorController c=AnimationData.instance.getTexture(txtFile);
+		RuntimeAnimatorController c=AnimationData.instance.getController(txtFile);
 		Animator mm=this.gameObject.GetComponent("Animator") as Animator;
 		// The controller is swapped at runtime so one prefab can play different effects.
 		mm.runtimeAnimatorController=c;

@@ -6,7 +6,7 @@ public class MovieMud : MonoBehaviour {
 		// Scene indices are zero based while resource folders start at 1, e.g. index 0 loads
 		// scence1.
 		string url = "animation/scence"+(ScenceData.instance.currentScenceIndex+1)+"/MudAni";
-		RuntimeAnimatorController con = AnimationData.instance.getTexture(url);
+		RuntimeAnimatorController con = AnimationData.instance.getController(url);
 		Animator anim = this.gameObject.GetComponent ("Animator") as Animator;
 		anim.runtimeAnimatorController = con;
 		// Only the third scene pushes the mud sprite far back in draw order.

@@ -26,7 +26,7 @@ public class RoadMovie : MonoBehaviour {
 		foreach(Transform nn in transform){
 			nn.gameObject.SetActive (false);
 			Animator anim = nn.gameObject.AddComponent ("Animator") as Animator;
-			RuntimeAnimatorController con = AnimationData.instance.getTexture("animation/levelStarShowMovie");
+			RuntimeAnimatorController con = AnimationData.instance.getController("animation/levelStarShowMovie");
 			anim.runtimeAnimatorController = con;
 			anim.speed = 1.2f;
 			nn.gameObject.AddComponent ("MovieStar");

@@ -32,7 +32,7 @@ public class TakeCapture : BaseCapture
     protected override void resetView(string subType)
     {
         string ss = animationPath + subType + "_" + (direction == 1 ? "0" : "1");
-        RuntimeAnimatorController tm2 = AnimationData.instance.getTexture(ss);
+        RuntimeAnimatorController tm2 = AnimationData.instance.getController(ss);
         animation1 = transform.GetChild(0).GetComponent("Animator") as Animator;
         animation1.runtimeAnimatorController = tm2;
         animation1.Play("take",-1,0);

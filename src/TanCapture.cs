@@ -12,7 +12,7 @@ public class TanCapture : BaseCapture{
     protected override void resetView(string subType)
     {
         string ss = animationPath + subType;
-        RuntimeAnimatorController tm2 = AnimationData.instance.getTexture(ss);
+        RuntimeAnimatorController tm2 = AnimationData.instance.getController(ss);
         animation1 = transform.GetChild(0).GetComponent("Animator") as Animator;
         animation1.runtimeAnimatorController = tm2;
         animation1.Play("tan",-1,0);
