@@ -28,7 +28,7 @@ public class HitCapture : BaseCapture
     protected float woodHeight = 55;
     
     protected float thisx;
-    protected float dxx2;
+    protected float riderOffsetX;
     public HitCapture()
         : base()
     {
@@ -165,7 +165,7 @@ public class HitCapture : BaseCapture
     public override void addCharactor(GameObject ctr, float ys)
     {
         thisx = transform.position.x;
-        dxx2 = ctr.transform.position.x - thisx;
+        riderOffsetX = ctr.transform.position.x - thisx;
 
         base.addCharactor(ctr, ys);
         // 1 means someone is riding and is carried along. 0 means side collisions are checked
@@ -208,7 +208,7 @@ public class HitCapture : BaseCapture
             if (_charactor != null)
             {
                 Vector3 v = _charactor.transform.position;
-                v.x = transform.position.x + dxx2;
+                v.x = transform.position.x + riderOffsetX;
                 _charactor.transform.position = v;
                 EggController pe = _charactor.GetComponent("EggController") as EggController;
                 pe.checkEdg();
@@ -255,30 +255,29 @@ public class HitCapture : BaseCapture
         {
             SpriteRenderer sr = transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
             SpriteRenderer psr = pe.transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
-            // qqw is used as the player's vertical extent and qqh as its horizontal extent.
-            float qqw = 20;
-            float qqh = 50;
+            float eggHeight = 20;
+            float eggWidth = 50;
 
             Vector3 v = pe.transform.position;
             float wdx = transform.position.x;
-            float hwopx = transform.position.y;
-            float hwopy = transform.position.y - woodHeight;
-            float evy = v.y - qqw / 2;
+            float woodTopY = transform.position.y;
+            float woodBottomY = transform.position.y - woodHeight;
+            float evy = v.y - eggHeight / 2;
 
             // Vertical overlap test: the band from v.y - 10 to v.y + 10 must meet the wood band
             // from y - 55 to y.
-            if (evy <= hwopx && evy + qqw >= hwopy)
+            if (evy <= woodTopY && evy + eggHeight >= woodBottomY)
             {
                 // Only the 25-wide strip right of x counts as the striking tip. A player over the
                 // body (v.x <= wdx) is pressed down or stands on it instead.
-                if (v.x < wdx+qqh/2)
+                if (v.x < wdx+eggWidth/2)
                 {
                     EggController pc = pe.GetComponent("EggController") as EggController;
                     if (v.x > wdx)
                     {
                         // Pushes the player clear of the tip. For example, wdx = 300 moves a
                         // player at 310 to 325.
-                        v.x = wdx + qqh / 2;
+                        v.x = wdx + eggWidth / 2;
                         pe.transform.position = v;
 
                         pc.hitEgg(Mathf.PI/180*1);
@@ -298,7 +297,7 @@ public class HitCapture : BaseCapture
                     {
                         // If the player's y minus moveYY is below the wood's middle (y - 27.5),
                         // the player is pushed under. Otherwise the player stands on top.
-                        if (v.y - pc.moveYY < hwopy + woodHeight / 2)
+                        if (v.y - pc.moveYY < woodBottomY + woodHeight / 2)
                         {
                             pushEggDown();
                         }
@@ -320,10 +319,10 @@ public class HitCapture : BaseCapture
         if (pe)
         {
             EggController pc = pe.GetComponent("EggController") as EggController;
-            float hwopy = transform.position.y - woodHeight;
+            float woodBottomY = transform.position.y - woodHeight;
             Vector3 v = pe.transform.position;
             // Places the player half a wood height below the underside, at y - 82.5.
-            v.y = hwopy - woodHeight / 2;
+            v.y = woodBottomY - woodHeight / 2;
             pe.transform.position = v;
             pc.onMove(0, Mathf.PI / 2, false);
         }

@@ -112,27 +112,27 @@ public class HitCaptureRight : HitCapture
             SpriteRenderer sr = transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
             // The vertical band uses the sprite texture's pixel height. The stand/press split
             // below still uses woodHeight / 2.
-            int hhhshap = sr.sprite.texture.height;
+            int texHeight = sr.sprite.texture.height;
             SpriteRenderer psr = _pl.transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
-            float qqw = 20;
-            float qqh = 50;
+            float eggHeight = 20;
+            float eggWidth = 50;
 
             Vector3 v = _pl.transform.position;
             float wdx = transform.position.x;
-            float hwopx = transform.position.y;
-            float hwopy = transform.position.y - hhhshap;
-            float evy = v.y - qqw / 2;
+            float woodTopY = transform.position.y;
+            float woodBottomY = transform.position.y - texHeight;
+            float evy = v.y - eggHeight / 2;
 
-            if (evy <= hwopx && evy + qqw >= hwopy)
+            if (evy <= woodTopY && evy + eggHeight >= woodBottomY)
             {
                 //判断人物坐标
                 //如果人物已经偏过了木桩为说明是已经崩到了，就不需要继续鉴定是否碰撞了
-                if (v.x > wdx-qqh/2)
+                if (v.x > wdx-eggWidth/2)
                 {
                     EggController pc = _pl.GetComponent("EggController") as EggController;
                     if (v.x < wdx)
                     {
-                        v.x = wdx - qqh / 2;
+                        v.x = wdx - eggWidth / 2;
                         _pl.transform.position = v;
                         // The hit angle is PI, and the knock-back is negative, -(hitSpeed + 300)
                         // while extending, so the player is driven left.
@@ -148,7 +148,7 @@ public class HitCaptureRight : HitCapture
                     }
                     else
                     {
-                        if (v.y - pc.moveYY < hwopy + woodHeight / 2)
+                        if (v.y - pc.moveYY < woodBottomY + woodHeight / 2)
                         {
                             pushEggDown();
                         }

@@ -8,7 +8,7 @@ using UnityEngine;
 public class LevelStars : MonoBehaviour
 {
     private int showIndex;
-    private int startNum;
+    private int earnedStars;
     private ArrayList starArr = new ArrayList();
 
     public LevelStars() : base()
@@ -52,7 +52,7 @@ public class LevelStars : MonoBehaviour
 
     public void showStarMovie(int idx, int strn)
     {
-        this.startNum = strn;
+        this.earnedStars = strn;
         this.showIndex = idx;
         this.resetStar();
     }
@@ -64,15 +64,15 @@ public class LevelStars : MonoBehaviour
             GameObject starObj = this.starArr[i] as GameObject;
             // Only stars that were inactive are reset to scale 0 and animated. Already visible
             // stars keep their state.
-            bool not = !starObj.activeSelf;
+            bool wasHidden = !starObj.activeSelf;
             starObj.SetActive(i <= this.showIndex);
-            if (not)
+            if (wasHidden)
             {
                 starObj.transform.localScale = new Vector3(0f, 0f, 1f);
                 ((Animator)starObj.GetComponent("Animator")).enabled = true;
                 // Stars above the earned count are grayed. Example: strn 2 means the third star (i
                 // = 2) turns gray.
-                if (i + 1 > this.startNum)
+                if (i + 1 > this.earnedStars)
                 {
                     SpriteRenderer siren = ((SpriteRenderer)starObj.GetComponent("SpriteRenderer"));
                     siren.material.color = Color.gray;

@@ -19,7 +19,7 @@ public class LoadPannel : BasePannel {
 	/// <summary>
 	/// Base folder for config.xml and per-scene level files.
 	/// </summary>
-	private string webTexturePath="http://game-assets.example/egg/";
+	private string webDataPath="http://game-assets.example/egg/";
 
 	
 	public override void Awake() {
@@ -93,7 +93,7 @@ public class LoadPannel : BasePannel {
 	}
 	IEnumerator loadLevel(){
 		// For scene index 0 and level 3 this gives ".../scence1/level3.xml".
-		string url=webTexturePath+"scence"+(ScenceData.instance.currentScenceIndex+1)+"/level"+levelIndex+".xml";
+		string url=webDataPath+"scence"+(ScenceData.instance.currentScenceIndex+1)+"/level"+levelIndex+".xml";
 		WWW wwwData=new WWW(url);
 		while(!wwwData.isDone)
         {
@@ -126,10 +126,10 @@ public class LoadPannel : BasePannel {
 		loadType=-1;
 	}
 	private void checkHide(){
-		float imagi=Time.time-countTime;
+		float elapsed=Time.time-countTime;
 		// Shows 4 minus the elapsed seconds, but the panel hides after 3 s, so the count stops at
 		// about 1.
-		float cdt = 4-imagi;
+		float cdt = 4-elapsed;
 		shoWord("load faile!:  "+cdt.ToString("f0"));
 		if(Time.time-countTime>3){
 			//hide
@@ -158,7 +158,7 @@ public class LoadPannel : BasePannel {
 		}
 	}
 	IEnumerator loadConfig(){
-		string url=webTexturePath+"config.xml";
+		string url=webDataPath+"config.xml";
 		WWW wwwData=new WWW(url);
 		while(!wwwData.isDone)
         {

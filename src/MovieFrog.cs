@@ -107,12 +107,11 @@ public class MovieFrog : MonoBehaviour {
 		EggController ectl = egg.GetComponent ("EggController") as EggController;
 		if (epos.y + ectl.bottomY >= checkPoint.y && epos.y - ectl.bottomY <= checkPoint.y + diffXX) {
 			print (attackWidth + xx1);
-			// This local shadows the field, so the tested range is xx1 to xx1 plus the width grown
-			// so far.
-			float xx2 = xx1 + attackWidth;
+			// The tested range is xx1 to xx1 plus the width grown so far.
+			float attackEnd = xx1 + attackWidth;
 			// The player must fit fully inside the range, using bottomY as its half width on both
 			// axes.
-			if (epos.x - ectl.bottomY >= xx1 && epos.x + ectl.bottomY <= xx2) {
+			if (epos.x - ectl.bottomY >= xx1 && epos.x + ectl.bottomY <= attackEnd) {
 				BufferManager.manager.addBuffer (BufferManager.BUFFER_TYPE.Deviel);
 			}
 		}

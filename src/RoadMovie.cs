@@ -67,9 +67,9 @@ public class MyStarCompare : IComparer {
 
 	public int Compare (object xx,object yy) {
 		Transform cx = (Transform)xx;
-		Transform xy =(Transform)yy;
+		Transform cy =(Transform)yy;
 		float dd1 = Vector3.Distance(cx.localPosition,new Vector3(0,0,cx.localPosition.z));
-		float dd2 = Vector3.Distance(xy.localPosition,new Vector3(0,0,xy.localPosition.z));
+		float dd2 = Vector3.Distance(cy.localPosition,new Vector3(0,0,cy.localPosition.z));
 		return dd2.CompareTo(dd1);
 	}
 }

@@ -155,21 +155,21 @@ public class WindowBuy : WindowBase {
 		gold.text = num + "";
 		diamon.text = (num/hV) + "";
 		Transform itemWordBox = TransformUtil.getChildByName (this.transform, "itemWord");
-		SpriteRenderer gold2 = (itemWordBox.GetComponent ("SpriteRenderer") as SpriteRenderer);
+		SpriteRenderer itemWordRenderer = (itemWordBox.GetComponent ("SpriteRenderer") as SpriteRenderer);
 		// The item description image always comes from scene 1, whatever the current scene.
 		int scenceIdx = 1;
 		Texture2D pic0 = IMGData.instance.getTexture ("scences/scence" + scenceIdx + "/shop/itemInfo" + "/item0" + (showIndex + 1));
-		gold2.sprite = Sprite.Create(pic0, new Rect(0,0, pic0.width, pic0.height), new Vector2(0.5f, 0.5f), 1);
+		itemWordRenderer.sprite = Sprite.Create(pic0, new Rect(0,0, pic0.width, pic0.height), new Vector2(0.5f, 0.5f), 1);
 	}
 
 	private void initView()
 	{
-		string wrpt = getFolderStr ();
-		Texture2D pic0 = IMGData.instance.getTexture (wrpt + "shopback");
+		string folder = getFolderStr ();
+		Texture2D pic0 = IMGData.instance.getTexture (folder + "shopback");
 		initRenderer ("shopBuy", pic0, new Rect(0,0,pic0.width, pic0.height), new Vector2(0.5f, 0.5f));
-		Texture2D pic1 = IMGData.instance.getTexture (wrpt + "itemBackShow");
+		Texture2D pic1 = IMGData.instance.getTexture (folder + "itemBackShow");
 		initRenderer ("itemBackShow", pic1, new Rect(0,0,pic1.width, pic1.height), new Vector2(0.5f, 0.5f));
-		Texture2D pic2 = IMGData.instance.getTexture (wrpt + "buyUse");
+		Texture2D pic2 = IMGData.instance.getTexture (folder + "buyUse");
 		initRenderer ("useUI", pic2, new Rect(0,0,pic2.width, pic2.height), new Vector2(0.5f, 0.5f));
 	}
 
@@ -185,8 +185,7 @@ public class WindowBuy : WindowBase {
 		if (GameConfig.debugType > 0) {
 			idx = 3;
 		}
-		string wrpt = "scences/scence" + idx + "/shop/";
-		return wrpt;
+		return "scences/scence" + idx + "/shop/";
 	}
 
 	/// <summary>

@@ -44,11 +44,11 @@ public class WindowCJ : WindowBase {
 		int num = diamonArr [ni - 1];
 		float money = pricesArr [ni - 1];
 		
-		GameObject ico1 = TransformUtil.getChildByName (transform, icoName).gameObject;
-		TextLable _txtdiamon = (TextLable)TransformUtil.getChildByName(ico1.transform, "txtDiamon").GetComponent("TextLable");
+		GameObject ico = TransformUtil.getChildByName (transform, icoName).gameObject;
+		TextLable _txtdiamon = (TextLable)TransformUtil.getChildByName(ico.transform, "txtDiamon").GetComponent("TextLable");
 		_txtdiamon.initParam(TextLable.WORDTYPE.cj2,16, 1, 505);
 		_txtdiamon.text = num + "";
-		TextLable _txtprice = (TextLable)TransformUtil.getChildByName(ico1.transform, "txtPrice").GetComponent("TextLable");
+		TextLable _txtprice = (TextLable)TransformUtil.getChildByName(ico.transform, "txtPrice").GetComponent("TextLable");
         _txtprice.initParam(TextLable.WORDTYPE.cj1, 10, 1, 505);
 		_txtprice.text = money + "";
 

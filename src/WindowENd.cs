@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class WindowENd : MonoBehaviour {
 	private GameObject pannelFail;
-	private GameObject pannelWIn ;
+	private GameObject pannelWin ;
 	private GameObject pannelPause;
 
 	void Start () {
 		pannelFail = this.transform.Find ("pannelFail").gameObject;
-		pannelWIn = this.transform.Find ("pannelWin").gameObject;
+		pannelWin = this.transform.Find ("pannelWin").gameObject;
 		pannelPause = this.transform.Find ("pannelPause").gameObject;
 		ContainerMove.getInstance ().startRend ();
 	}
@@ -28,9 +28,9 @@ public class WindowENd : MonoBehaviour {
 	void Update () {
 		// Status 4 shows the win panel and status 3 the fail panel; the activeSelf checks keep
 		// each from being reopened every frame.
-		if ((GameConfig.gameStatu == GameStatuEnum.GAME_WIN) && (!pannelWIn.activeSelf)) {
+		if ((GameConfig.gameStatu == GameStatuEnum.GAME_WIN) && (!pannelWin.activeSelf)) {
 			ContainerMove.getInstance ().stopRend ();
-			pannelWIn.SetActive(true);
+			pannelWin.SetActive(true);
 		}
 
 		if ((GameConfig.gameStatu == GameStatuEnum.GAME_FAIL) && (!pannelFail.activeSelf)) {
