@@ -109,7 +109,6 @@ public class EggController : MonoBehaviour
 		anima=transform.Find("texture").GetComponent("MovieEgg") as MovieEgg;
 
 		offSetY=5;
-		SpriteRenderer spr=transform.Find("texture").GetComponent("SpriteRenderer") as SpriteRenderer;
 		bottomY=23;
 	}
 

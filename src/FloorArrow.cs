@@ -138,8 +138,6 @@ public class FloorArrow : BaseCapture
             {
 
                 EggController eggClass = playerInstance.GetComponent("EggController") as EggController;
-                float curSpeed = Mathf.Sqrt(xSpeed * xSpeed + ySpeed * ySpeed);
-                float agl = Mathf.Atan2(ySpeed, xSpeed);
                 // The knockback is the per-step velocity scaled by 50.
                 float nxtxSpeed = xSpeed * 50;
                 float nxtySpeed = (ySpeed )*50;

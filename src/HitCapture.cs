@@ -253,8 +253,6 @@ public class HitCapture : BaseCapture
         GameObject pe = GameObject.Find("player(Clone)");
         if (pe)
         {
-            SpriteRenderer sr = transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
-            SpriteRenderer psr = pe.transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
             float eggHeight = 20;
             float eggWidth = 50;
 

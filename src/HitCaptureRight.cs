@@ -113,7 +113,6 @@ public class HitCaptureRight : HitCapture
             // The vertical band uses the sprite texture's pixel height. The stand/press split
             // below still uses woodHeight / 2.
             int texHeight = sr.sprite.texture.height;
-            SpriteRenderer psr = _pl.transform.GetChild(0).GetComponent("SpriteRenderer") as SpriteRenderer;
             float eggHeight = 20;
             float eggWidth = 50;
 

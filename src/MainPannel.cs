@@ -15,8 +15,7 @@ public class MainPannel : BasePannel {
 	private void resetLogo(){
 		// Centres the logo between 800 and the screen top. For a height of 960 it sits at 880.
 		float tph=(GameConfig.screenHeight+800)*0.5f;
-		Vector3 nvv=new Vector3(0,tph,-3);
-		transform.Find("items").Find("logo").localPosition=nvv;
+		transform.Find("items").Find("logo").localPosition=new Vector3(0,tph,-3);
 	}
 	private void addMainBtns(){
 		addBtn2("btn1Start","onStart");

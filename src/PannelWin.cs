@@ -124,8 +124,7 @@ public class PannelWin : BasePannel
 
     private GameObject getMainPre(string link)
     {
-        GameObject obj = ((GameObject)Resources.Load("pre/" + link));
-        return obj;
+        return ((GameObject)Resources.Load("pre/" + link));
     }
 
     private void onReturn()
@@ -175,8 +174,7 @@ public class PannelWin : BasePannel
     {
         // The integer division happens before the float cast, so the floor is a no-op. Example:
         // level 11 gives (11-1)/10 = 1, which is the second scene. Level 0 gives 0.
-        int num = Mathf.FloorToInt((float)((lv - 1) / 10));
-        return num;
+        return Mathf.FloorToInt((float)((lv - 1) / 10));
     }
 
     /// <summary>

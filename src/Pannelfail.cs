@@ -69,8 +69,7 @@ public class Pannelfail : BasePannel
 
     private GameObject getMainPre(string link)
     {
-        GameObject obj = ((GameObject)Resources.Load("pre/" + link));
-        return obj;
+        return ((GameObject)Resources.Load("pre/" + link));
     }
 
     private void Update()

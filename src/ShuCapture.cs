@@ -107,8 +107,7 @@ public class ShuCapture : BaseCapture
         {
             return;
         }
-        const string RIGHT_ANIMATION = "right";
-        string subType = crushType == 1 ? RIGHT_ANIMATION : "left";
+        string subType = crushType == 1 ? "right" : "left";
         animation1.Play(subType,-1,0);
         currentAnimationSpeed1 = 1f;
         setAnimationSpeed();

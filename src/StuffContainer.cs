@@ -122,8 +122,7 @@ public class StuffContainer : MonoBehaviour {
 				GameObject pre = Instantiate (captureContainerPre) as GameObject;
 				containers.Add (pre);
 				pre.transform.parent = this.transform;
-				Vector3 nn = new Vector3 (1, 1, 1);
-				pre.transform.localScale = nn;
+				pre.transform.localScale = new Vector3 (1, 1, 1);
 				pre.transform.localPosition = Vector3.zero;
 				CaptureCo cco = pre.GetComponent ("CaptureCo") as CaptureCo;
 				GameObject tempo = cco.addStuff (cclip);
@@ -141,7 +140,6 @@ public class StuffContainer : MonoBehaviour {
 			// containers.
 			if (i >= containers.Count - 3) {
 				GameObject cobj = containers [i] as GameObject;
-				CaptureCo cco = cobj.GetComponent ("CaptureCo") as CaptureCo;
 				foreach (Transform tran in cobj.transform) {
 					foreach (Transform chiTran in tran) {
 						// Expects every grandchild of a container to carry BaseCapture.

@@ -33,8 +33,7 @@ public class WindowMainShouYe : MonoBehaviour {
 			//第一次
 			isFirst = false;
 			statAction0 ();				
-			const string soundID = "SoundSY";
-			SoundManager.instance.fixBackSound (soundID, 1f, null, "onShowSound", false);
+			SoundManager.instance.fixBackSound ("SoundSY", 1f, null, "onShowSound", false);
 		} else {
 			showType = 6;
 			startAction5 ();
@@ -49,8 +48,7 @@ public class WindowMainShouYe : MonoBehaviour {
 	}
 
 	public void onShowSound(){
-		const string soundID1 = "SoundMain";
-		SoundManager.instance.changeBackSound(soundID1);
+		SoundManager.instance.changeBackSound("SoundMain");
 	}
 
 	private void initObjs(){
@@ -192,8 +190,7 @@ public class WindowMainShouYe : MonoBehaviour {
 			startAction5(); //1秒 开始框
 			break;
 		case 6:
-			const string soundID = "SoundMain";
-			SoundManager.instance.changeBackSound(soundID);
+			SoundManager.instance.changeBackSound("SoundMain");
 			break;
 		}
 	}

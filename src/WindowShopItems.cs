@@ -22,9 +22,8 @@ public class WindowShopItems : WindowBase {
 		int[] shopIdx = new int[]{6,8,7,3,4,1,2,5,0};
 		for(int i = 0; i < 9; i ++){
 			int _num = shopIdx[i];
-			int ni = i;
-			float cx = (ni % 3 - 1) * 140;
-			float cy =  (1 - Mathf.FloorToInt(ni/3)) * 150 - 20;
+			float cx = (i % 3 - 1) * 140;
+			float cy =  (1 - Mathf.FloorToInt(i/3)) * 150 - 20;
 			addBtn1(new Vector3(cx,cy,0),"onClick",_num);
 		}
 	}
