@@ -24,7 +24,7 @@ public class EffectManager : MonoBehaviour {
 	void Update () {
 		// getMessage removes the message, and EventManager keeps one message per type, so several
 		// effects sent in one frame collapse to the last one.
-		EffectParam evt = EventManager.instance.getMessage("EFFECT_TYPE") as EffectParam;
+		EffectParam evt = EventManager.instance.getMessage(EffectParam.EFFECT_TYPE) as EffectParam;
 		if (evt != null) {
 			createEffect(evt);		
 		}

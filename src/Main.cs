@@ -31,10 +31,10 @@ public class Main : MonoBehaviour{
 		// Config loading is requested on the first Update rather than in Start.
 		if(!isStart){
 			isStart=true;
-			EventManager.instance.sendMessage(new Eventt("LOADCONFIGDATA"));
+			EventManager.instance.sendMessage(new Eventt(EventEnum.LOADCONFIGDATA));
 		}
 		/**开始游戏的进程**/
-		if(EventManager.instance.getMessage("START_GAME")!=null){
+		if(EventManager.instance.getMessage(EventEnum.START_GAME)!=null){
 			// Both the old game and the UI are removed before the new game prefab is built, so
 			// only one game instance exists.
 			clearGame();
@@ -43,18 +43,18 @@ public class Main : MonoBehaviour{
 			gameInstance=Instantiate(gamePre) as GameObject;
 		}
 		/**清除游戏**/
-		if(EventManager.instance.getMessage("CLEAR_GAME")!=null){
+		if(EventManager.instance.getMessage(EventEnum.CLEAR_GAME)!=null){
 			clearGame();
 		}
 		/**清除Loading**/
-		if(EventManager.instance.getMessage("CLEAR_LOAD")!=null){
+		if(EventManager.instance.getMessage(EventEnum.CLEAR_LOAD)!=null){
 			clearLoad();
 		}
-		if(EventManager.instance.getMessage("SHOW_LOAD")!=null){
+		if(EventManager.instance.getMessage(EventEnum.SHOW_LOAD)!=null){
 			createLoad();
 		}
 		/** 从关卡开始加载,关卡载入  SHOW_LOAD => a **/
-		LoadLevelDataEvent ents=EventManager.instance.getMessage("LOAD_DATA") as LoadLevelDataEvent;
+		LoadLevelDataEvent ents=EventManager.instance.getMessage(EventEnum.LOAD_DATA) as LoadLevelDataEvent;
 		if(ents!=null){
 			/**开始创建UI**/
 			createLoad();
@@ -63,7 +63,7 @@ public class Main : MonoBehaviour{
 			lp.prepareLoadLevelData(ents);
 		}
 
-		if(EventManager.instance.getMessage("START_UI")!=null){
+		if(EventManager.instance.getMessage(EventEnum.START_UI)!=null){
 			clearGame();
 			uiInstance=(GameObject)Instantiate(uiPre);
 			// Without loaded config no panel message is sent; an unmatched showType sends an empty
@@ -72,10 +72,10 @@ public class Main : MonoBehaviour{
 				string showStr=string.Empty;
 				switch(GameConfig.showType){
 					case 0:
-					showStr="SHOW_MAIN_PANNEL";
+					showStr=EventEnum.SHOW_MAIN_PANNEL;
 					break;
 					case 1:
-					showStr="SHOW_LEVEL_PANNEL";
+					showStr=EventEnum.SHOW_LEVEL_PANNEL;
 					break;
 				}
 				EventManager.instance.sendMessage(new Eventt(showStr));
