@@ -609,15 +609,15 @@ public class EggController : MonoBehaviour
 			agl=Mathf.PI/2;
 			speed=CharactorDATA.speedNum*1.732f;
 		}
-		float ypep=speed*Mathf.Sin(agl);
+		float yp=speed*Mathf.Sin(agl);
 		float xp=speed*Mathf.Cos(agl);
-		ySpeed=ypep;
+		ySpeed=yp;
 		
 		/**上升固定速度 */
-		if(GameConfig.isFixUpSpeed && ypep>0){
+		if(GameConfig.isFixUpSpeed && yp>0){
 			// With fixed rise speed any upward launch rises at the full speed, whatever the angle;
 			// the horizontal part still comes from the cosine.
-			ySpeed=speed*ypep/Mathf.Abs(ypep);
+			ySpeed=speed*yp/Mathf.Abs(yp);
 			agl=Mathf.Atan2(ySpeed,xSpeed);
 		}
 		
